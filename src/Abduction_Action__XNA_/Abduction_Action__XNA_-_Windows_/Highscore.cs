@@ -1,0 +1,4 @@
+namespace Abduction
+{
+    public delegate void HighscoresChanged(HighscoreComponent sender, Highscore highestScore);
+}
