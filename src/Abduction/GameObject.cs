@@ -152,6 +152,17 @@ namespace Abduction
 
         public static void FixSpriteZeroAlphaColors(Texture2D textSprite)
         {
+            if (textSprite == null)
+                return;
+
+            Color[] colors = new Color[textSprite.Width * textSprite.Height];
+            textSprite.GetData(colors);
+            for (int i = 0; i < colors.Length; i++)
+            {
+                if (colors[i].A == 0)
+                    colors[i] = Color.Transparent;
+            }
+            textSprite.SetData(colors);
         }
         #endregion
 

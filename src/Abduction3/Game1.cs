@@ -101,7 +101,7 @@ namespace Abduction
             {
                 // Finish drawing world before drawing menus
                 spriteBatch.End();
-                spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             }
 
             if ((currentGameObject.CurrentGameState == GameObject.GameState.NormalGame) && (currentUFO.CurrentStatus != UFO.Status.FlyToNextLevel))

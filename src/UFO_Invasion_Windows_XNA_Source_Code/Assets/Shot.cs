@@ -385,7 +385,7 @@ namespace Abduction
                 ufoRectangle = currentUFO.BoundingBox;
             }
 
-            if (!PlayerShot && CurrentState == State.Active && currentUFO.CurrentStatus == UFO.Status.Normal && shotRectangle.Intersects(ufoRectangle))
+            if (!PlayerShot && CurrentState == State.Active && currentUFO.CurrentStatus == UFO.Status.Active && shotRectangle.Intersects(ufoRectangle))
             {
                 bool collissionDetected = false;
                 

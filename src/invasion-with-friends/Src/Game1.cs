@@ -159,7 +159,7 @@ namespace Abduction
 
                     if (AllLeftButtonPressed(true) &&
                             currentMusic.CurrentSoundEffectVolumeLevel >
-                                Music.VolumeLevel.None)
+                                Music.VolumeLevel.Off)
                     {
                         currentMusic.CurrentSoundEffectVolumeLevel--;
                         currentMusic.SetSoundEffectVolume(rubberSoundEffects);
@@ -168,7 +168,7 @@ namespace Abduction
 
                     if (AllRightButtonPressed(true) &&
                             currentMusic.CurrentSoundEffectVolumeLevel <
-                            Music.VolumeLevel.Max)
+                            Music.VolumeLevel.Five)
                     {
                         currentMusic.CurrentSoundEffectVolumeLevel++;
                         currentMusic.SetSoundEffectVolume(rubberSoundEffects);
@@ -178,7 +178,7 @@ namespace Abduction
                 case GameObject.OptionsMenuOption.MusicVolume:
                     if (AllLeftButtonPressed(true) &&
                             currentMusic.CurrentMusicVolumeLevel >
-                                Music.VolumeLevel.None)
+                                Music.VolumeLevel.Off)
                     {
                         currentMusic.CurrentMusicVolumeLevel--;
                         currentMusic.SetMusicVolume();
@@ -187,7 +187,7 @@ namespace Abduction
 
                     if (AllRightButtonPressed(true) &&
                             currentMusic.CurrentMusicVolumeLevel <
-                            Music.VolumeLevel.Max)
+                            Music.VolumeLevel.Five)
                     {
                         currentMusic.CurrentMusicVolumeLevel++;
                         currentMusic.SetMusicVolume();
@@ -260,9 +260,7 @@ namespace Abduction
         protected override void Draw(GameTime gameTime)
         {
             //Turn on the AlphaBlending.
-            GraphicsDevice.RenderState.AlphaBlendEnable = true;
-            GraphicsDevice.RenderState.SourceBlend = Blend.SourceAlpha;
-            GraphicsDevice.RenderState.DestinationBlend = Blend.InverseSourceAlpha;
+            GraphicsDevice.BlendState = BlendState.NonPremultiplied;
 
             //Get the elasped time.
             float elapsedTime = (float)gameTime.ElapsedGameTime.TotalSeconds;
@@ -284,14 +282,14 @@ namespace Abduction
             //Game is in game.
             if (currentGameObject.CurrentGameState == GameObject.GameState.NormalGame)
             {
-                spriteBatch.Begin(SpriteBlendMode.AlphaBlend,
-                    SpriteSortMode.Deferred, SaveStateMode.SaveState,
+                spriteBatch.Begin(SpriteSortMode.Deferred,
+                    BlendState.NonPremultiplied, null, null, null, null,
                     currentCamera.GetTransformation(GraphicsDevice));
             }
             else
             {
-                spriteBatch.Begin(SpriteBlendMode.AlphaBlend,
-                    SpriteSortMode.Deferred, SaveStateMode.None);
+                spriteBatch.Begin(SpriteSortMode.Deferred,
+                    BlendState.NonPremultiplied);
             }
 
             //The current game state decides what menu is drawn.
@@ -449,10 +447,6 @@ namespace Abduction
 
                 GameTime gameTime = GetGameTime(ref lastTime);
 
-                DrawLoadScreen(gameTime);
-
-                GraphicsDevice.Present();
-
                 UpdateLoadScreen(gameTime);
             }
         }
@@ -518,8 +512,7 @@ namespace Abduction
                 (deltaTime * TimeSpan.TicksPerSecond) /
                     Stopwatch.Frequency);
 
-            return new GameTime(loadStartTime.TotalRealTime + dt,
-                dt, loadStartTime.TotalGameTime + dt, dt);
+            return new GameTime(loadStartTime.TotalGameTime + dt, dt);
         }
         #endregion
 

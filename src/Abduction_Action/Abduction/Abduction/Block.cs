@@ -446,7 +446,7 @@ namespace Abduction
 
             // test wethre or not the ufos tranctor beam is is contact with the enemy rectangle
             Rectangle tractorBeamEnemyRectangle = currentUFO.TractorBeamEnemyRectange();
-            if (currentUFO.CurrentStatus == UFO.UFOStatus.Alive && this.CurrentStatus != BlockStatus.Destroyed && currentUFO.TractorBeamHeight > 0 && this.AbductionRectangle.Intersects(tractorBeamEnemyRectangle))
+            if (currentUFO.CurrentStatus == UFO.Status.Active && this.CurrentStatus != BlockStatus.Destroyed && currentUFO.TractorBeamHeight > 0 && this.AbductionRectangle.Intersects(tractorBeamEnemyRectangle))
             {
                 // the current ufo tractor beam is in conact with the enemy rectangle
                 this.inBeam = true; // the current block is affected by the ufo's tractor beam
@@ -568,7 +568,7 @@ namespace Abduction
                 Rectangle blockRectangle = new Rectangle(Convert.ToInt32(this.Position.X), Convert.ToInt32(this.Position.Y), this.Width, this.Height);
                 foreach (Enemy curEnemy in currentEnemies)
                 {
-                    if (curEnemy.CurrentStatus == Enemy.EnemyStatus.Alive && this.CurrentStatus == BlockStatus.Normal && curEnemy.EnemyRectangle.Intersects(blockRectangle))
+                    if (curEnemy.CurrentStatus == Enemy.Status.Active && this.CurrentStatus == BlockStatus.Normal && curEnemy.EnemyRectangle.Intersects(blockRectangle))
                     {
                         // we have an accrual enemy-block collission                        
                         switch (curEnemy.CurrentEnemyClass)
@@ -781,7 +781,7 @@ namespace Abduction
         {
             foreach (Enemy curEnemy in currentEnemies)
             {
-                if (curEnemy.CurrentStatus == Enemy.EnemyStatus.Alive && curEnemy.EnemyRectangle.Intersects(this.BlockRectangle))
+                if (curEnemy.CurrentStatus == Enemy.Status.Active && curEnemy.EnemyRectangle.Intersects(this.BlockRectangle))
                 {
                     return true;
                 }
