@@ -104,8 +104,21 @@ namespace Microsoft.Xna.Framework.GamerServices
         }
     }
 
+    // Also starts the stand-in for the controller, which the Xbox guide would have served.
     public class GamerServicesComponent : GameComponent
     {
+        private bool padAttached;
+
         public GamerServicesComponent(Game game) : base(game) { }
+
+        public override void Update(GameTime gameTime)
+        {
+            if (!padAttached)
+            {
+                VirtualGamePad.Attach(Game.Window);
+                padAttached = true;
+            }
+            VirtualGamePad.Update();
+        }
     }
 }

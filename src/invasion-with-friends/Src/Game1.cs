@@ -139,7 +139,7 @@ namespace Abduction
             }
 
             if (currentGameObject.CurrentOptionMenuOption >
-                    GameObject.OptionsMenuOption.TractorBeamSound)
+                    GameObject.OptionsMenuOption.EarthlingVoice)
                 currentGameObject.CurrentOptionMenuOption =
                     GameObject.OptionsMenuOption.SoundEffectVolume;
             else if (currentGameObject.CurrentOptionMenuOption <
@@ -898,7 +898,7 @@ namespace Abduction
             }
 
             if ((int)currentMenu.CurrentInGameOption >
-                    (int)Menu.InGameMenuOption.Awardments)
+                    (int)Menu.InGameMenuOption.Quit)
                 currentMenu.CurrentInGameOption =
                     Menu.InGameMenuOption.Resume;
 
