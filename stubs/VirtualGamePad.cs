@@ -41,7 +41,8 @@ namespace Microsoft.Xna.Framework.GamerServices
 
         public static void Attach(GameWindow window)
         {
-            joystick = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, 15, 0));
+            if (joystick == IntPtr.Zero)
+                joystick = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, 15, 0));
             window.KeyDown += (sender, e) => Tap(e.Key);
         }
 

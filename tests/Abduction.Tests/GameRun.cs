@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
@@ -48,6 +50,19 @@ namespace Abduction.Tests
             return Then(g => { VirtualGamePad.Tap(key); return true; }).Wait(3);
         }
 
+        public GameRun ToMainMenu()
+        {
+            return WaitFor(GameObject.GameState.TitleScreen).Press(Keys.A).WaitFor(GameObject.GameState.MainMenu);
+        }
+
+        // Moves the main menu down from Story Mode to the given entry and opens it.
+        public GameRun Open(Menu.MainMenuOption option)
+        {
+            for (int i = 1; i < (int)option; i++)
+                Press(Keys.Down);
+            return Press(Keys.A);
+        }
+
         public GameRun Wait(int waitFrames)
         {
             int left = waitFrames;
@@ -80,17 +95,51 @@ namespace Abduction.Tests
             }
         }
 
-        // Starts the game, runs the script to its end and returns the game (disposed) for checks.
+        // Starts the game, runs the script to its end and returns the game for checks.
         public static Game1 Play(Action<GameRun> script, int maxFrames = 3600)
         {
-            Game1 game = new Game1();
-            GameRun run = new GameRun(game, maxFrames);
-            script(run);
-            game.Components.Add(run);
-            game.Run();
-            game.Dispose();
+            Game1 game = null;
+            GameRun run = null;
+            Exception error = null;
+            // Every game runs on the same thread and is kept, never disposed nor finalized: SDL would
+            // quit, and Mesa's GLX crashes when a later game opens its window in the same process.
+            Action play = () =>
+            {
+                try
+                {
+                    game = new Game1();
+                    played.Add(game);
+                    run = new GameRun(game, maxFrames);
+                    script(run);
+                    game.Components.Add(run);
+                    game.Run();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            };
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                games.Add(() => { play(); done.Set(); });
+                done.Wait();
+            }
+            if (error != null)
+                throw new Exception("the game threw", error);
             Assert.True(run.Failure == null, run.Failure);
             return game;
+        }
+
+        private static readonly List<Game1> played = new List<Game1>();
+        private static readonly BlockingCollection<Action> games = StartGameThread();
+
+        private static BlockingCollection<Action> StartGameThread()
+        {
+            BlockingCollection<Action> queue = new BlockingCollection<Action>();
+            Thread thread = new Thread(() => { foreach (Action game in queue.GetConsumingEnumerable()) game(); });
+            thread.IsBackground = true;
+            thread.Start();
+            return queue;
         }
     }
 }
