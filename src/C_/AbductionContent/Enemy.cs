@@ -1319,7 +1319,7 @@ namespace Abduction
                         this.CurrentShots.Add(shot7);
                         this.CurrentShots.Add(shot8);
                         this.CurrentShots.Add(shot9);
-                        this.CurrentShots.Add(shot5);
+                        this.CurrentShots.Add(shot10);
 
                         this.currentEnemyClass = EnemyClass.Soldier;
                         this.Width = textureShootRight.Width;

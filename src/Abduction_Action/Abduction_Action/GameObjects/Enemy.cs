@@ -650,8 +650,8 @@ namespace Abduction
             if (Speed.X == 0)
                 Speed = movementSpeed;
 
-            if (aboveUFO && currentUFO.CurrentStatus == UFO.Status.Active && currentUFO.Position.Y < (Position.Y - 50)
-                && currentUFO.Position.Y > (Position.Y + Height + 50))
+            if (aboveUFO && currentUFO.CurrentStatus == UFO.Status.Active && currentUFO.Position.Y > (Position.Y - 50)
+                && currentUFO.Position.Y < (Position.Y + Height + 50))
             {
                 CurrentDirection = new Vector2(CurrentDirection.X, 0);
             }

@@ -194,7 +194,7 @@ namespace Abduction
             currentEvents.Reset();
 
 
-            streamReader = File.OpenText(StorageContainer.TitleLocation + "\\" + @"levels\" + levelName);
+            streamReader = File.OpenText(Path.Combine(StorageContainer.TitleLocation, "levels", levelName));
             
             Random rndDirection = new Random();
             int i = 1;
