@@ -1,0 +1,225 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace Abduction.Tests
+{
+    // Levels, their end, game over, pause and score attack, played through the stand-in controller.
+    public class GameplayTests
+    {
+        private static T F<T>(Game1 game, string name)
+        {
+            return GameRun.Field<T>(game, name);
+        }
+
+        private static void LoadStoryLevel(Game1 game, int level)
+        {
+            GameObject gameObject = F<GameObject>(game, "currentGameObject");
+            gameObject.CurrentLevelNumber = level;
+            gameObject.ScoreAttack = level == 6;
+            typeof(Game1).GetMethod("LoadStoryLevel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, null);
+        }
+
+        private static int Count(Enemies enemies, params Enemy.EnemyType[] types)
+        {
+            return enemies.Count(e => types.Contains(e.CurrentEnemyType));
+        }
+
+        private static int Blocks(Level level, params int[] ids)
+        {
+            return level.LevelBlocks.Count(b => ids.Contains(b.BlockID));
+        }
+
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        [InlineData(3)]
+        [InlineData(4)]
+        [InlineData(5)]
+        [InlineData(6)]
+        public void LevelFileHoldsWhatItsObjectivesNeed(int level)
+        {
+            GameRun.NewStorage();
+            Game1 game = GameRun.Play(run => run.ToMainMenu().Then(g => { LoadStoryLevel(g, level); return true; }));
+            Enemies enemies = F<Enemies>(game, "currentEnemies");
+            Level current = F<Level>(game, "currentLevel");
+            Events events = F<Events>(game, "currentEvents");
+            Assert.Contains(current.CollissionRectangles, r => r.Y == 1120 && r.X <= 0 && r.Right >= 6400);
+            Func<Enemy.EnemyType, Enemy.Status> status = type => enemies.First(e => e.CurrentEnemyType == type).CurrentStatus;
+            switch (level)
+            {
+                case 1:
+                    Assert.True(events.CurrentWayAreas.Count(w => w.WayAreaEvent == Event.EventType.FlyToBoxes) >= 1);
+                    Assert.True(Blocks(current, 20, 21, 22) >= 5);
+                    Assert.True(Count(enemies, Enemy.EnemyType.Alien1) >= 11);
+                    break;
+                case 2:
+                    Assert.True(Count(enemies, Enemy.EnemyType.BlueBird, Enemy.EnemyType.RedBird, Enemy.EnemyType.Bat1) >= 5);
+                    Assert.True(Count(enemies, Enemy.EnemyType.Cow1, Enemy.EnemyType.Cow2) >= 10);
+                    Assert.True(Count(enemies, Enemy.EnemyType.Farmer1, Enemy.EnemyType.Farmer2) >= 5);
+                    Assert.True(Blocks(current, 3) >= 3 && Blocks(current, 5) >= 1);
+                    Assert.Equal(Enemy.Status.Disabled, status(Enemy.EnemyType.PickupTruck));
+                    break;
+                case 3:
+                    Assert.True(Blocks(current, 7) >= 1 && Blocks(current, 5) >= 3);
+                    Assert.True(Count(enemies, Enemy.EnemyType.Cheerleader1, Enemy.EnemyType.Cheerleader2) >= 10);
+                    Assert.True(Count(enemies, Enemy.EnemyType.Jock1, Enemy.EnemyType.Jock2) >= 10);
+                    Assert.Equal(Enemy.Status.Disabled, status(Enemy.EnemyType.Mascot1));
+                    break;
+                case 4:
+                    Assert.True(Count(enemies, Enemy.EnemyType.TownLady1, Enemy.EnemyType.TownLady2, Enemy.EnemyType.TownMan1, Enemy.EnemyType.TownMan2) >= 10);
+                    Assert.True(Count(enemies, Enemy.EnemyType.Policeman1, Enemy.EnemyType.Policeman2) >= 10);
+                    Assert.True(Blocks(current, 9) >= 6);
+                    Assert.DoesNotContain(current.LevelBlocks, b => b.Position.Y < 880);
+                    Assert.Equal(Enemy.Status.Disabled, status(Enemy.EnemyType.PoliceHelicopter));
+                    break;
+                case 5:
+                    Assert.True(Count(enemies, Enemy.EnemyType.Turrent1) >= 1);
+                    Assert.True(Count(enemies, Enemy.EnemyType.ArmySoldier1, Enemy.EnemyType.ArmySoldier2) >= 10);
+                    int bunker = enemies.IndexOf(enemies.Single(e => e.CurrentEnemyType == Enemy.EnemyType.Bunker));
+                    Assert.True(enemies.Take(bunker).Count(e => e.CurrentEnemyType == Enemy.EnemyType.Alien1) >= 10);
+                    Assert.Equal(Enemy.Status.Disabled, status(Enemy.EnemyType.Tank1));
+                    Assert.Equal(UFO.Status.Active, F<UFO>(game, "rescueUFO").CurrentStatus);
+                    break;
+                case 6:
+                    foreach (Enemy.EnemyType type in new[] { Enemy.EnemyType.Farmer1, Enemy.EnemyType.Cow1, Enemy.EnemyType.Chicken1,
+                        Enemy.EnemyType.PickupTruck, Enemy.EnemyType.Jock1, Enemy.EnemyType.Cheerleader1, Enemy.EnemyType.Bat1,
+                        Enemy.EnemyType.Mascot1, Enemy.EnemyType.Policeman1, Enemy.EnemyType.TownLady1, Enemy.EnemyType.TownMan1,
+                        Enemy.EnemyType.PoliceHelicopter, Enemy.EnemyType.ArmySoldier1, Enemy.EnemyType.Alien1, Enemy.EnemyType.Tank1 })
+                        Assert.True(Count(enemies, type) >= 1, type + " missing");
+                    break;
+            }
+        }
+
+        // Story mode from the main menu into level 1 with its briefing skipped.
+        private static GameRun IntoLevelOne(GameRun run)
+        {
+            return run.ToMainMenu()
+                .Press(Keys.A)
+                .WaitFor(GameObject.GameState.SelectLevel)
+                .Then(g => !F<bool>(g, "selectMovingRight"))
+                .Press(Keys.A)
+                .WaitFor(GameObject.GameState.StoryGameIntro)
+                .Press(Keys.A)
+                .WaitFor(GameObject.GameState.NormalGame)
+                .Then(g => F<float>(g, "normalLevelIntroFade") <= 0);
+        }
+
+        [Fact]
+        public void FinishingLevelOneFliesOnToLevelTwoAndSavesIt()
+        {
+            string storage = GameRun.NewStorage();
+            Guide.SimulateTrialMode = false;
+            try
+            {
+                GameRun.Play(run => IntoLevelOne(run)
+                    .Then(g =>
+                    {
+                        UFO ufo = F<UFO>(g, "currentUFO");
+                        Events events = F<Events>(g, "currentEvents");
+                        if (events.EventsComplete)
+                            return true;
+                        if (events.DisplayMessageBox)
+                        {
+                            if (events.MessageBoxPosition >= 128)
+                                VirtualGamePad.Tap(Keys.B);
+                            return false;
+                        }
+                        switch (events[events.CurrentEvent].CurrentEvent)
+                        {
+                            case Event.EventType.FlyToBoxes:
+                                WayArea next = events.CurrentWayAreas.FirstOrDefault(w => !w.Activated);
+                                if (next != null)
+                                    ufo.Position = new Vector2(next.WayAreaRectangle.Center.X - 75, next.WayAreaRectangle.Center.Y - 37);
+                                break;
+                            case Event.EventType.UseTurbo:
+                                VirtualGamePad.Tap(Keys.Y);
+                                VirtualGamePad.Tap(ufo.Position.X < 3200 ? Keys.Right : Keys.Left);
+                                break;
+                            // What lifting, abducting and flash-bombing in play would count
+                            case Event.EventType.PickUpRocks:
+                                ufo.PickupCounter = 5;
+                                break;
+                            case Event.EventType.PickUpAliens:
+                                ufo.AbductionCounter = 5;
+                                break;
+                            case Event.EventType.FlashBomb:
+                                ufo.FlashBombHitCounter = 6;
+                                break;
+                        }
+                        return false;
+                    })
+                    .Press(Keys.X)
+                    .Then(g => F<UFO>(g, "currentUFO").CurrentStatus == UFO.Status.FlyToNextLevel)
+                    .Then(g => F<GameObject>(g, "currentGameObject").CurrentLevelNumber == 2)
+                    .WaitFor(GameObject.GameState.NormalGame), 7200);
+            }
+            finally
+            {
+                Guide.SimulateTrialMode = true;
+            }
+            Assert.Equal("2", File.ReadAllText(Path.Combine(storage, "AbductionAction", "HighLevel.sav")).Trim());
+        }
+
+        [Fact]
+        public void LosingTheLastLifeOpensGameOverAndSavesAGuestScore()
+        {
+            string storage = GameRun.NewStorage();
+            GameRun.Play(run => run
+                .ToMainMenu()
+                .Open(Menu.MainMenuOption.ScoreAttack)
+                .WaitFor(GameObject.GameState.NormalGame)
+                .Then(g => F<float>(g, "normalLevelIntroFade") <= 0)
+                .Then(g =>
+                {
+                    UFO ufo = F<UFO>(g, "currentUFO");
+                    ufo.Points = 1234;
+                    ufo.Health = 0;
+                    return true;
+                })
+                .Then(g => F<UFO>(g, "currentUFO").CurrentStatus == UFO.Status.GameOver)
+                .Press(Keys.Down)
+                .Then(g => F<Menu>(g, "currentMenu").CurrentGameOverOption == Menu.GameOverOption.Quit)
+                .Press(Keys.A)
+                .WaitFor(GameObject.GameState.MainMenu));
+            Assert.StartsWith("Guest;1234;True;True;", File.ReadAllLines(Path.Combine(storage, "AbductionAction", "ScoreAttackScores.sav"))[0]);
+        }
+
+        [Fact]
+        public void PauseMenuQuitAsksThenSavesTheScore()
+        {
+            string storage = GameRun.NewStorage();
+            GameRun.Play(run => IntoLevelOne(run)
+                .Then(g => { F<UFO>(g, "currentUFO").Points = 700; return true; })
+                .Press(Keys.Enter)
+                .Then(g => F<GameObject>(g, "currentGameObject").Paused)
+                .Press(Keys.Up)
+                .Then(g => F<Menu>(g, "currentMenu").CurrentInGameOption == Menu.InGameMenuOption.Quit)
+                .Press(Keys.A)
+                .WaitFor(GameObject.GameState.QuitConfirmation)
+                .Press(Keys.A)
+                .WaitFor(GameObject.GameState.MainMenu));
+            Assert.StartsWith("Guest;700;True;False;", File.ReadAllLines(Path.Combine(storage, "AbductionAction", "StoryModeScores.sav"))[0]);
+        }
+
+        [Fact]
+        public void ScoreAttackSendsInTheTruckAfterTwentyEarthlings()
+        {
+            GameRun.NewStorage();
+            Game1 game = GameRun.Play(run => run
+                .ToMainMenu()
+                .Open(Menu.MainMenuOption.ScoreAttack)
+                .WaitFor(GameObject.GameState.NormalGame)
+                .Then(g => F<GameObject>(g, "currentGameObject").CurrentScoreAttackGameState == GameObject.ScoreAttackGameState.Farmers)
+                .Then(g => { F<UFO>(g, "currentUFO").KilledCounter = 21; return true; })
+                .Then(g => F<GameObject>(g, "currentGameObject").CurrentScoreAttackGameState == GameObject.ScoreAttackGameState.PickupTruck));
+            Enemies enemies = F<Enemies>(game, "currentEnemies");
+            Assert.Contains(enemies, e => e.CurrentEnemyType == Enemy.EnemyType.PickupTruck && e.CurrentStatus == Enemy.Status.Active);
+        }
+    }
+}
