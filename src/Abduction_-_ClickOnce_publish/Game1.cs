@@ -672,6 +672,8 @@ namespace Abduction
 
         private void LoadEditor()
         {
+            if (Keyboard.GetState().IsKeyDown(Keys.F5))
+                currentGameObject.CurrentGameState = GameObject.GameState.Editor;
         }
     }
 }

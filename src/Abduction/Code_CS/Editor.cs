@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Storage;
 
 namespace Abduction
 {
@@ -66,6 +68,7 @@ namespace Abduction
             snapToGrid = 1;
             firstRectanglePoint = true;
             selectedEvent = Event.EventType.AbductFiveCows;
+            saveFile = "editor.txt";
             currentBackgroundLayer = BackgroundLayer.Background;
 
             previousKeyboardState = Keyboard.GetState();
@@ -341,7 +344,7 @@ namespace Abduction
                         break;
                     case EditorMode.CollisionRectangle:
                         firstRectanglePoint = !firstRectanglePoint;
-                        if (firstRectanglePoint)
+                        if (!firstRectanglePoint)
                         {
                             firstPoint = mouseClickLocation;
                         }
@@ -365,10 +368,12 @@ namespace Abduction
 
         private void SaveFile(UFO currentUFO, Enemies currentEnemies, Level currentLevel, Events currentEvents)
         {
+            File.WriteAllText(Path.Combine(StorageContainer.TitleLocation, "levels", saveFile), CreateSaveText(currentUFO, currentEnemies, currentLevel, currentEvents));
         }
 
         private void LoadFile(Level currentLevel, UFO currentUFO, Enemies currentEnemies, Events currentEvents, ContentManager content, SoundBank soundBank)
         {
+            currentLevel.LoadLevelByName(saveFile, currentUFO, currentEnemies, currentLevel, currentEvents, content, true, false, soundBank);
         }
 
         private string CreateSaveText(UFO currentUFO, Enemies currentEnemies, Level currentLevel, Events currentEvents)
@@ -376,7 +381,7 @@ namespace Abduction
             string returnString = string.Empty;
 
             returnString += "- UFO Position (x,y)" + Environment.NewLine;
-            returnString += currentUFO.Position.X + "," + currentUFO.Position.Y + Environment.NewLine;
+            returnString += Convert.ToInt32(currentUFO.Position.X) + "," + Convert.ToInt32(currentUFO.Position.Y) + Environment.NewLine;
             returnString += "*END*" + Environment.NewLine;
             returnString += Environment.NewLine;
 
@@ -388,7 +393,7 @@ namespace Abduction
             returnString += "- Enemies (type,x,y)" + Environment.NewLine;
             foreach (Enemy enemyCheck in currentEnemies)
             {
-                returnString += (Convert.ToInt32(enemyCheck.CurrentEnemyType) + "," + enemyCheck.Position.X + "," + enemyCheck.Position.Y) + Environment.NewLine;
+                returnString += (Convert.ToInt32(enemyCheck.CurrentEnemyType) + "," + Convert.ToInt32(enemyCheck.Position.X) + "," + Convert.ToInt32(enemyCheck.Position.Y)) + Environment.NewLine;
             }
             returnString += "*END*" + Environment.NewLine;
             returnString += Environment.NewLine;
@@ -396,7 +401,7 @@ namespace Abduction
             returnString += "- Background Objects (type,x,y)" + Environment.NewLine;
             foreach (BackgroundObject objectCheck in currentLevel.CurrentBackgroundObjects)
             {
-                returnString += (Convert.ToInt32(objectCheck.BackgroundObjectID) + "," + objectCheck.Position.X + "," + objectCheck.Position.Y) + Environment.NewLine;
+                returnString += (Convert.ToInt32(objectCheck.BackgroundObjectID) + "," + Convert.ToInt32(objectCheck.Position.X) + "," + Convert.ToInt32(objectCheck.Position.Y)) + Environment.NewLine;
             }
             returnString += "*END*" + Environment.NewLine;
             returnString += Environment.NewLine;
@@ -404,7 +409,7 @@ namespace Abduction
             returnString += "- Parallax1 Background Objects (type,x,y)" + Environment.NewLine;
             foreach (BackgroundObject objectCheck in currentLevel.CurrentParallaxBackgroundObjects1)
             {
-                returnString += (Convert.ToInt32(objectCheck.BackgroundObjectID) + "," + objectCheck.Position.X + "," + objectCheck.Position.Y) + Environment.NewLine;
+                returnString += (Convert.ToInt32(objectCheck.BackgroundObjectID) + "," + Convert.ToInt32(objectCheck.Position.X) + "," + Convert.ToInt32(objectCheck.Position.Y)) + Environment.NewLine;
             }
             returnString += "*END*" + Environment.NewLine;
             returnString += Environment.NewLine;
@@ -412,7 +417,7 @@ namespace Abduction
             returnString += "- Parallax2 Background Objects (type,x,y)" + Environment.NewLine;
             foreach (BackgroundObject objectCheck in currentLevel.CurrentParallaxBackgroundObjects2)
             {
-                returnString += (Convert.ToInt32(objectCheck.BackgroundObjectID) + "," + objectCheck.Position.X + "," + objectCheck.Position.Y) + Environment.NewLine;
+                returnString += (Convert.ToInt32(objectCheck.BackgroundObjectID) + "," + Convert.ToInt32(objectCheck.Position.X) + "," + Convert.ToInt32(objectCheck.Position.Y)) + Environment.NewLine;
             }
             returnString += "*END*" + Environment.NewLine;
             returnString += Environment.NewLine;
@@ -420,7 +425,7 @@ namespace Abduction
             returnString += "- Foreground Objects (type,x,y)" + Environment.NewLine;
             foreach (BackgroundObject objectCheck in currentLevel.CurrentForegroundObjects)
             {
-                returnString += (Convert.ToInt32(objectCheck.BackgroundObjectID) + "," + objectCheck.Position.X + "," + objectCheck.Position.Y) + Environment.NewLine;
+                returnString += (Convert.ToInt32(objectCheck.BackgroundObjectID) + "," + Convert.ToInt32(objectCheck.Position.X) + "," + Convert.ToInt32(objectCheck.Position.Y)) + Environment.NewLine;
             }
             returnString += "*END*" + Environment.NewLine;
             returnString += Environment.NewLine;
@@ -428,7 +433,7 @@ namespace Abduction
             returnString += "- Display Blocks (type,x,y)" + Environment.NewLine;
             foreach (Block blockCheck in currentLevel.DisplayBlocks)
             {
-                returnString += (Convert.ToInt32(blockCheck.BlockID) + "," + blockCheck.Position.X + "," + blockCheck.Position.Y) + Environment.NewLine;
+                returnString += (Convert.ToInt32(blockCheck.BlockID) + "," + Convert.ToInt32(blockCheck.Position.X) + "," + Convert.ToInt32(blockCheck.Position.Y)) + Environment.NewLine;
             }
             returnString += "*END*" + Environment.NewLine;
             returnString += Environment.NewLine;
@@ -438,12 +443,12 @@ namespace Abduction
             {
                 if (blockCheck.BlockItems.Count == 0)
                 {
-                    returnString += (Convert.ToInt32(blockCheck.BlockID) + "," + blockCheck.Position.X + "," + blockCheck.Position.Y) + Environment.NewLine;
+                    returnString += (Convert.ToInt32(blockCheck.BlockID) + "," + Convert.ToInt32(blockCheck.Position.X) + "," + Convert.ToInt32(blockCheck.Position.Y)) + Environment.NewLine;
                 }
                 else
                 {
                     int blockItemID = Convert.ToInt32(blockCheck.BlockItems[0].CurrentItemTypeID);
-                    returnString += (Convert.ToInt32(blockCheck.BlockID) + "," + blockCheck.Position.X + "," + blockCheck.Position.Y + "," + blockItemID.ToString()) + Environment.NewLine;
+                    returnString += (Convert.ToInt32(blockCheck.BlockID) + "," + Convert.ToInt32(blockCheck.Position.X) + "," + Convert.ToInt32(blockCheck.Position.Y) + "," + blockItemID.ToString()) + Environment.NewLine;
                 }
             }
             returnString += "*END*" + Environment.NewLine;
@@ -452,7 +457,7 @@ namespace Abduction
             returnString += "- Way Areas (type,x,y)" + Environment.NewLine;
             foreach (WayArea wayAreaCheck in currentEvents.CurrentWayAreas)
             {
-                returnString += (Convert.ToInt32(wayAreaCheck.WayAreaEvent) + "," + wayAreaCheck.Position.X + "," + wayAreaCheck.Position.Y) + Environment.NewLine;
+                returnString += (Convert.ToInt32(wayAreaCheck.WayAreaEvent) + "," + Convert.ToInt32(wayAreaCheck.Position.X) + "," + Convert.ToInt32(wayAreaCheck.Position.Y)) + Environment.NewLine;
             }
             returnString += "*END*" + Environment.NewLine;
             returnString += Environment.NewLine;
@@ -470,8 +475,8 @@ namespace Abduction
 
         private Rectangle GetCollissionRectangle(Vector2 actualPosition)
         {
-            float width = firstPoint.X - actualPosition.X;
-            float height = firstPoint.Y - actualPosition.Y;
+            float width = actualPosition.X - firstPoint.X;
+            float height = actualPosition.Y - firstPoint.Y;
 
             Rectangle returnRectangle = new Rectangle(Convert.ToInt32(firstPoint.X), Convert.ToInt32(firstPoint.Y), Convert.ToInt32(width), Convert.ToInt32(height));
             return returnRectangle;

@@ -1,0 +1,57 @@
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Storage;
+using Xunit;
+
+namespace Abduction.Tests
+{
+    // The level editor reads the keyboard and the mouse itself: xdotool drives them as a player would.
+    public class EditorTests
+    {
+        private static bool Xdotool(string arguments)
+        {
+            using (Process xdotool = Process.Start("xdotool", arguments))
+                xdotool.WaitForExit();
+            return true;
+        }
+
+        private static GameRun Key(GameRun run, string key)
+        {
+            return run.Then(g => Xdotool("keydown " + key)).Wait(4).Then(g => Xdotool("keyup " + key)).Wait(4);
+        }
+
+        private static GameRun Click(GameRun run, int x, int y)
+        {
+            return run.Then(g => Xdotool("mousemove " + x + " " + y + " mousedown 1")).Wait(4).Then(g => Xdotool("mouseup 1")).Wait(4);
+        }
+
+        [Fact]
+        public void PlacedEnemyBlockRectangleAndUFOAreSavedWithF1AndLoadedWithF2()
+        {
+            GameRun.NewStorage();
+            string saved = Path.Combine(StorageContainer.TitleLocation, "levels", "editor.txt");
+            File.Delete(saved);
+            GameRun.Play(run =>
+            {
+                Key(run.WaitFor(GameObject.GameState.TitleScreen), "F5").WaitFor(GameObject.GameState.Editor);
+                Click(Key(run, "space"), 640, 400);  // enemy mode
+                Click(Key(run, "space"), 800, 400);  // block mode
+                Key(Key(run, "space"), "space");      // collision rectangle mode
+                Click(Click(run, 100, 500), 300, 600);
+                run.Then(g => { GameRun.Field<UFO>(g, "currentUFO").Position = new Vector2(200.5f, 300.25f); return true; });
+                Key(run, "F1").Then(g => File.Exists(saved));
+            });
+            Assert.Contains("\n1,640,400", File.ReadAllText(saved).Replace("\r", ""));
+
+            Game1 game = GameRun.Play(run => Key(Key(run.WaitFor(GameObject.GameState.TitleScreen), "F5"), "F2"));
+            Assert.Contains(GameRun.Field<Enemies>(game, "currentEnemies"), e => e.CurrentEnemyType == Enemy.EnemyType.Farmer1);
+            Level level = GameRun.Field<Level>(game, "currentLevel");
+            Assert.Contains(level.DisplayBlocks, b => b.BlockID == 1);
+            Assert.Equal(300, GameRun.Field<UFO>(game, "currentUFO").Position.Y);
+            Rectangle drawn = level.CollissionRectangles.Single();
+            Assert.True(drawn.Width > 0 && drawn.Height > 0, "rectangle " + drawn);
+        }
+    }
+}
