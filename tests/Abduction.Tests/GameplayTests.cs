@@ -166,6 +166,70 @@ namespace Abduction.Tests
             Assert.Equal("2", File.ReadAllText(Path.Combine(storage, "AbductionAction", "HighLevel.sav")).Trim());
         }
 
+        // Stands in for finishing every objective of the given level, then flies off with X.
+        private static GameRun FlyOffFrom(GameRun run, int level)
+        {
+            return run.Then(g => F<Events>(g, "currentEvents").MessageBoxPosition >= 128)
+                .Press(Keys.B) // closes the commander's briefing
+                .Then(g =>
+                {
+                    F<GameObject>(g, "currentGameObject").CurrentLevelNumber = level;
+                    F<UFO>(g, "currentUFO").Points = 4321;
+                    F<Events>(g, "currentEvents").EventsComplete = true;
+                    return true;
+                })
+                .Press(Keys.X)
+                .Then(g => F<UFO>(g, "currentUFO").CurrentStatus == UFO.Status.FlyToNextLevel);
+        }
+
+        [Fact]
+        public void InTrialLeavingLevelTwoSavesTheScoreAndOffersToBuy()
+        {
+            string storage = GameRun.NewStorage();
+            GameRun.Play(run => FlyOffFrom(IntoLevelOne(run), 2).WaitFor(GameObject.GameState.BuyNow));
+            Assert.StartsWith("Guest;4321;", File.ReadAllLines(Path.Combine(storage, "AbductionAction", "StoryModeScores.sav"))[0]);
+        }
+
+        [Fact]
+        public void AfterLevelFiveComeTheEndingCreditsAndThanks()
+        {
+            GameRun.NewStorage();
+            Guide.SimulateTrialMode = false;
+            try
+            {
+                Game1 game = GameRun.Play(run => FlyOffFrom(IntoLevelOne(run), 5)
+                    .WaitFor(GameObject.GameState.Ending)
+                    .Press(Keys.A)
+                    .WaitFor(GameObject.GameState.EndingCredits)
+                    .Then(g => { typeof(Game1).GetField("creditsYPosition", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(g, -1650f); return true; })
+                    .WaitFor(GameObject.GameState.ThanksForPlaying)
+                    .Press(Keys.A)
+                    .WaitFor(GameObject.GameState.MainMenu));
+                Assert.True(F<Awardments>(game, "currentAwardments").Single(a => a.CurrentAwardmentType == Awardment.AwardmentType.CompleteStoryMode).Complete);
+            }
+            finally
+            {
+                Guide.SimulateTrialMode = true;
+            }
+        }
+
+        [Fact]
+        public void AnAwardmentEarnedInPlayPopsUpAndIsSaved()
+        {
+            string storage = GameRun.NewStorage();
+            GameRun.Play(run => run
+                .ToMainMenu()
+                .Open(Menu.MainMenuOption.ScoreAttack)
+                .WaitFor(GameObject.GameState.NormalGame)
+                .Then(g => F<float>(g, "normalLevelIntroFade") <= 0)
+                .Then(g => { F<UFO>(g, "currentUFO").Points = 50000; return true; })
+                .Then(g => GameRun.Field<float>(F<Awardments>(g, "currentAwardments"), "awardmentDisplayTimer") > 0)
+                .Press(Keys.Enter)
+                .Then(g => File.Exists(Path.Combine(storage, "AbductionAction", "Awardments.sav"))));
+            // Saved in the order the awardments are added: AbductCow, SmashThree, DoubleAbduction, Score50000, ...
+            Assert.Equal(new[] { "0", "0", "0", "1", "0" }, File.ReadAllLines(Path.Combine(storage, "AbductionAction", "Awardments.sav")).Take(5));
+        }
+
         [Fact]
         public void LosingTheLastLifeOpensGameOverAndSavesAGuestScore()
         {
