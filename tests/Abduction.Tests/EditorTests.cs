@@ -17,6 +17,13 @@ namespace Abduction.Tests
             return true;
         }
 
+        // Puts the pointer, and so the keyboard focus, on the new game's window, then opens the editor.
+        private static GameRun IntoEditor(GameRun run)
+        {
+            return Key(run.WaitFor(GameObject.GameState.TitleScreen).Then(g => Xdotool("mousemove 20 20 mousemove 640 360")), "F5")
+                .WaitFor(GameObject.GameState.Editor);
+        }
+
         private static GameRun Key(GameRun run, string key)
         {
             return run.Then(g => Xdotool("keydown " + key)).Wait(4).Then(g => Xdotool("keyup " + key)).Wait(4);
@@ -35,7 +42,7 @@ namespace Abduction.Tests
             File.Delete(saved);
             GameRun.Play(run =>
             {
-                Key(run.WaitFor(GameObject.GameState.TitleScreen), "F5").WaitFor(GameObject.GameState.Editor);
+                IntoEditor(run);
                 Click(Key(run, "space"), 640, 400);  // enemy mode
                 Click(Key(run, "space"), 800, 400);  // block mode
                 Key(Key(run, "space"), "space");      // collision rectangle mode
@@ -45,7 +52,7 @@ namespace Abduction.Tests
             });
             Assert.Contains("\n1,640,400", File.ReadAllText(saved).Replace("\r", ""));
 
-            Game1 game = GameRun.Play(run => Key(Key(run.WaitFor(GameObject.GameState.TitleScreen), "F5"), "F2"));
+            Game1 game = GameRun.Play(run => Key(IntoEditor(run), "F2").Then(g => GameRun.Field<Enemies>(g, "currentEnemies").Count > 0));
             Assert.Contains(GameRun.Field<Enemies>(game, "currentEnemies"), e => e.CurrentEnemyType == Enemy.EnemyType.Farmer1);
             Level level = GameRun.Field<Level>(game, "currentLevel");
             Assert.Contains(level.DisplayBlocks, b => b.BlockID == 1);
