@@ -272,6 +272,49 @@ namespace Abduction.Tests
         }
 
         [Fact]
+        public void HoldingTheBeamOverACowAbductsIt()
+        {
+            GameRun.NewStorage();
+            Enemy cow = null;
+            Game1 game = GameRun.Play(run => run
+                .ToMainMenu()
+                .Open(Menu.MainMenuOption.ScoreAttack)
+                .WaitFor(GameObject.GameState.NormalGame)
+                .Then(g => F<float>(g, "normalLevelIntroFade") <= 0)
+                .Then(g =>
+                {
+                    UFO ufo = F<UFO>(g, "currentUFO");
+                    if (cow == null)
+                        cow = F<Enemies>(g, "currentEnemies").First(e => e.CurrentEnemyType == Enemy.EnemyType.Cow1 && e.CurrentStatus == Enemy.Status.Active);
+                    // hovers over the cow, as flying there would, and holds the beam (A)
+                    ufo.Position = new Vector2(cow.Position.X + cow.Width / 2 - 75, 700);
+                    ufo.Speed = Vector2.Zero;
+                    VirtualGamePad.Tap(Keys.A);
+                    return ufo.AbductionCounter >= 1;
+                }));
+            Assert.True(F<UFO>(game, "currentUFO").CowAbducted);
+        }
+
+        [Fact]
+        public void AFlashBombDazesTheEarthlingsWhereItLands()
+        {
+            GameRun.NewStorage();
+            GameRun.Play(run => run
+                .ToMainMenu()
+                .Open(Menu.MainMenuOption.ScoreAttack)
+                .WaitFor(GameObject.GameState.NormalGame)
+                .Then(g => F<float>(g, "normalLevelIntroFade") <= 0)
+                .Then(g =>
+                {
+                    Enemy farmer = F<Enemies>(g, "currentEnemies").First(e => e.CurrentEnemyType == Enemy.EnemyType.Farmer1 && e.CurrentStatus == Enemy.Status.Active);
+                    F<UFO>(g, "currentUFO").Position = new Vector2(farmer.Position.X - 75, 700);
+                    return true;
+                })
+                .Press(Keys.B)
+                .Then(g => F<UFO>(g, "currentUFO").FlashBombHitCounter >= 1));
+        }
+
+        [Fact]
         public void ScoreAttackSendsInTheTruckAfterTwentyEarthlings()
         {
             GameRun.NewStorage();
