@@ -110,6 +110,15 @@ namespace Abduction.Tests
                 .Then(g => F<float>(g, "normalLevelIntroFade") <= 0);
         }
 
+        // Score attack from the main menu, once its intro has faded.
+        private static GameRun IntoScoreAttack(GameRun run)
+        {
+            return run.ToMainMenu()
+                .Open(Menu.MainMenuOption.ScoreAttack)
+                .WaitFor(GameObject.GameState.NormalGame)
+                .Then(g => F<float>(g, "normalLevelIntroFade") <= 0);
+        }
+
         [Fact]
         public void FinishingLevelOneFliesOnToLevelTwoAndSavesIt()
         {
@@ -217,11 +226,7 @@ namespace Abduction.Tests
         public void AnAwardmentEarnedInPlayPopsUpAndIsSaved()
         {
             string storage = GameRun.NewStorage();
-            GameRun.Play(run => run
-                .ToMainMenu()
-                .Open(Menu.MainMenuOption.ScoreAttack)
-                .WaitFor(GameObject.GameState.NormalGame)
-                .Then(g => F<float>(g, "normalLevelIntroFade") <= 0)
+            GameRun.Play(run => IntoScoreAttack(run)
                 .Then(g => { F<UFO>(g, "currentUFO").Points = 50000; return true; })
                 .Then(g => GameRun.Field<float>(F<Awardments>(g, "currentAwardments"), "awardmentDisplayTimer") > 0)
                 .Press(Keys.Enter)
@@ -234,11 +239,7 @@ namespace Abduction.Tests
         public void LosingTheLastLifeOpensGameOverAndSavesAGuestScore()
         {
             string storage = GameRun.NewStorage();
-            GameRun.Play(run => run
-                .ToMainMenu()
-                .Open(Menu.MainMenuOption.ScoreAttack)
-                .WaitFor(GameObject.GameState.NormalGame)
-                .Then(g => F<float>(g, "normalLevelIntroFade") <= 0)
+            GameRun.Play(run => IntoScoreAttack(run)
                 .Then(g =>
                 {
                     UFO ufo = F<UFO>(g, "currentUFO");
@@ -276,11 +277,7 @@ namespace Abduction.Tests
         {
             GameRun.NewStorage();
             Enemy cow = null;
-            Game1 game = GameRun.Play(run => run
-                .ToMainMenu()
-                .Open(Menu.MainMenuOption.ScoreAttack)
-                .WaitFor(GameObject.GameState.NormalGame)
-                .Then(g => F<float>(g, "normalLevelIntroFade") <= 0)
+            Game1 game = GameRun.Play(run => IntoScoreAttack(run)
                 .Then(g =>
                 {
                     UFO ufo = F<UFO>(g, "currentUFO");
@@ -299,11 +296,7 @@ namespace Abduction.Tests
         public void AFlashBombDazesTheEarthlingsWhereItLands()
         {
             GameRun.NewStorage();
-            GameRun.Play(run => run
-                .ToMainMenu()
-                .Open(Menu.MainMenuOption.ScoreAttack)
-                .WaitFor(GameObject.GameState.NormalGame)
-                .Then(g => F<float>(g, "normalLevelIntroFade") <= 0)
+            GameRun.Play(run => IntoScoreAttack(run)
                 .Then(g =>
                 {
                     Enemy farmer = F<Enemies>(g, "currentEnemies").First(e => e.CurrentEnemyType == Enemy.EnemyType.Farmer1 && e.CurrentStatus == Enemy.Status.Active);
@@ -318,10 +311,7 @@ namespace Abduction.Tests
         public void ScoreAttackSendsInTheTruckAfterTwentyEarthlings()
         {
             GameRun.NewStorage();
-            Game1 game = GameRun.Play(run => run
-                .ToMainMenu()
-                .Open(Menu.MainMenuOption.ScoreAttack)
-                .WaitFor(GameObject.GameState.NormalGame)
+            Game1 game = GameRun.Play(run => IntoScoreAttack(run)
                 .Then(g => F<GameObject>(g, "currentGameObject").CurrentScoreAttackGameState == GameObject.ScoreAttackGameState.Farmers)
                 .Then(g => { F<UFO>(g, "currentUFO").KilledCounter = 21; return true; })
                 .Then(g => F<GameObject>(g, "currentGameObject").CurrentScoreAttackGameState == GameObject.ScoreAttackGameState.PickupTruck));
