@@ -119,9 +119,23 @@ namespace Abduction.Tests
                 .Then(g => F<float>(g, "normalLevelIntroFade") <= 0);
         }
 
-        [Fact]
-        public void FinishingLevelOneFliesOnToLevelTwoAndSavesIt()
+        // Pushes the left stick towards where the UFO's centre should be; true once it is near.
+        private static bool Steer(UFO ufo, float x, float y)
         {
+            Vector2 offset = new Vector2(x, y) - (ufo.Position + new Vector2(75, 37));
+            if (Math.Abs(offset.X) > 10)
+                VirtualGamePad.Tap(offset.X > 0 ? Keys.Right : Keys.Left);
+            if (Math.Abs(offset.Y) > 10)
+                VirtualGamePad.Tap(offset.Y > 0 ? Keys.Down : Keys.Up);
+            return Math.Abs(offset.X) < 20 && Math.Abs(offset.Y) < 60;
+        }
+
+        // Level 1 played through with the stand-in controller alone, as a player reading the screen:
+        // fly to the way areas, turbo, lift rocks and abduct aliens with the beam, flash-bomb a crowd.
+        [Fact]
+        public void PlayingLevelOneThroughFliesOnToLevelTwoAndSavesIt()
+        {
+            int bombWait = 0;
             string storage = GameRun.NewStorage();
             Guide.SimulateTrialMode = false;
             try
@@ -139,26 +153,35 @@ namespace Abduction.Tests
                                 VirtualGamePad.Tap(Keys.B);
                             return false;
                         }
+                        Enemies enemies = F<Enemies>(g, "currentEnemies");
                         switch (events[events.CurrentEvent].CurrentEvent)
                         {
                             case Event.EventType.FlyToBoxes:
-                                WayArea next = events.CurrentWayAreas.FirstOrDefault(w => !w.Activated);
-                                if (next != null)
-                                    ufo.Position = new Vector2(next.WayAreaRectangle.Center.X - 75, next.WayAreaRectangle.Center.Y - 37);
+                                WayArea area = events.CurrentWayAreas.FirstOrDefault(w => !w.Activated);
+                                if (area != null)
+                                    Steer(ufo, area.WayAreaRectangle.Center.X, area.WayAreaRectangle.Center.Y);
                                 break;
                             case Event.EventType.UseTurbo:
                                 VirtualGamePad.Tap(Keys.Y);
                                 VirtualGamePad.Tap(ufo.Position.X < 3200 ? Keys.Right : Keys.Left);
                                 break;
-                            // What lifting, abducting and flash-bombing in play would count
                             case Event.EventType.PickUpRocks:
-                                ufo.PickupCounter = 5;
+                                Block rock = F<Level>(g, "currentLevel").LevelBlocks.Where(b => !b.PickedUp && b.Position.X < 6000)
+                                    .OrderBy(b => Math.Abs(b.Position.X - ufo.Position.X)).First();
+                                if (Steer(ufo, rock.Position.X + rock.Width / 2, 770))
+                                    VirtualGamePad.Tap(Keys.A);
                                 break;
                             case Event.EventType.PickUpAliens:
-                                ufo.AbductionCounter = 5;
+                                Enemy alien = enemies.Where(e => e.CurrentStatus == Enemy.Status.Active && e.Position.X > 100 && e.Position.X < 6000)
+                                    .OrderBy(e => Math.Abs(e.Position.X - ufo.Position.X)).First();
+                                if (Steer(ufo, alien.Position.X + alien.Width / 2, 770))
+                                    VirtualGamePad.Tap(Keys.A);
                                 break;
                             case Event.EventType.FlashBomb:
-                                ufo.FlashBombHitCounter = 6;
+                                Enemy crowd = enemies.Where(e => e.CurrentStatus == Enemy.Status.Active)
+                                    .OrderByDescending(e => enemies.Count(o => o.CurrentStatus == Enemy.Status.Active && Math.Abs(o.Position.X - e.Position.X) < 800)).First();
+                                if (Steer(ufo, crowd.Position.X, 770) && ++bombWait % 60 == 0)
+                                    VirtualGamePad.Tap(Keys.B);
                                 break;
                         }
                         return false;
@@ -166,7 +189,7 @@ namespace Abduction.Tests
                     .Press(Keys.X)
                     .Then(g => F<UFO>(g, "currentUFO").CurrentStatus == UFO.Status.FlyToNextLevel)
                     .Then(g => F<GameObject>(g, "currentGameObject").CurrentLevelNumber == 2)
-                    .WaitFor(GameObject.GameState.NormalGame), 7200);
+                    .WaitFor(GameObject.GameState.NormalGame), 36000);
             }
             finally
             {
@@ -270,41 +293,6 @@ namespace Abduction.Tests
                 .Press(Keys.A)
                 .WaitFor(GameObject.GameState.MainMenu));
             Assert.StartsWith("Guest;700;True;False;", File.ReadAllLines(Path.Combine(storage, "AbductionAction", "StoryModeScores.sav"))[0]);
-        }
-
-        [Fact]
-        public void HoldingTheBeamOverACowAbductsIt()
-        {
-            GameRun.NewStorage();
-            Enemy cow = null;
-            Game1 game = GameRun.Play(run => IntoScoreAttack(run)
-                .Then(g =>
-                {
-                    UFO ufo = F<UFO>(g, "currentUFO");
-                    if (cow == null)
-                        cow = F<Enemies>(g, "currentEnemies").First(e => e.CurrentEnemyType == Enemy.EnemyType.Cow1 && e.CurrentStatus == Enemy.Status.Active);
-                    // hovers over the cow, as flying there would, and holds the beam (A)
-                    ufo.Position = new Vector2(cow.Position.X + cow.Width / 2 - 75, 700);
-                    ufo.Speed = Vector2.Zero;
-                    VirtualGamePad.Tap(Keys.A);
-                    return ufo.AbductionCounter >= 1;
-                }));
-            Assert.True(F<UFO>(game, "currentUFO").CowAbducted);
-        }
-
-        [Fact]
-        public void AFlashBombDazesTheEarthlingsWhereItLands()
-        {
-            GameRun.NewStorage();
-            GameRun.Play(run => IntoScoreAttack(run)
-                .Then(g =>
-                {
-                    Enemy farmer = F<Enemies>(g, "currentEnemies").First(e => e.CurrentEnemyType == Enemy.EnemyType.Farmer1 && e.CurrentStatus == Enemy.Status.Active);
-                    F<UFO>(g, "currentUFO").Position = new Vector2(farmer.Position.X - 75, 700);
-                    return true;
-                })
-                .Press(Keys.B)
-                .Then(g => F<UFO>(g, "currentUFO").FlashBombHitCounter >= 1));
         }
 
         [Fact]
