@@ -71,7 +71,12 @@ namespace Abduction.Tests
 
         public static GameObject.GameState State(Game1 game)
         {
-            return Field<GameObject>(game, "currentGameObject").CurrentGameState;
+            return GameObjectOf(game).CurrentGameState;
+        }
+
+        public static GameObject GameObjectOf(Game1 game)
+        {
+            return Field<GameObject>(game, "currentGameObject");
         }
 
         public static T Field<T>(object owner, string name)

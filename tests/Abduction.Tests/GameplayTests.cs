@@ -188,7 +188,7 @@ namespace Abduction.Tests
                     })
                     .Press(Keys.X)
                     .Then(g => F<UFO>(g, "currentUFO").CurrentStatus == UFO.Status.FlyToNextLevel)
-                    .Then(g => F<GameObject>(g, "currentGameObject").CurrentLevelNumber == 2)
+                    .Then(g => GameRun.GameObjectOf(g).CurrentLevelNumber == 2)
                     .WaitFor(GameObject.GameState.NormalGame), 36000);
             }
             finally
@@ -205,7 +205,7 @@ namespace Abduction.Tests
                 .Press(Keys.B) // closes the commander's briefing
                 .Then(g =>
                 {
-                    F<GameObject>(g, "currentGameObject").CurrentLevelNumber = level;
+                    GameRun.GameObjectOf(g).CurrentLevelNumber = level;
                     F<UFO>(g, "currentUFO").Points = 4321;
                     F<Events>(g, "currentEvents").EventsComplete = true;
                     return true;
@@ -285,7 +285,7 @@ namespace Abduction.Tests
             GameRun.Play(run => IntoLevelOne(run)
                 .Then(g => { F<UFO>(g, "currentUFO").Points = 700; return true; })
                 .Press(Keys.Enter)
-                .Then(g => F<GameObject>(g, "currentGameObject").Paused)
+                .Then(g => GameRun.GameObjectOf(g).Paused)
                 .Press(Keys.Up)
                 .Then(g => F<Menu>(g, "currentMenu").CurrentInGameOption == Menu.InGameMenuOption.Quit)
                 .Press(Keys.A)
@@ -300,9 +300,9 @@ namespace Abduction.Tests
         {
             GameRun.NewStorage();
             Game1 game = GameRun.Play(run => IntoScoreAttack(run)
-                .Then(g => F<GameObject>(g, "currentGameObject").CurrentScoreAttackGameState == GameObject.ScoreAttackGameState.Farmers)
+                .Then(g => GameRun.GameObjectOf(g).CurrentScoreAttackGameState == GameObject.ScoreAttackGameState.Farmers)
                 .Then(g => { F<UFO>(g, "currentUFO").KilledCounter = 21; return true; })
-                .Then(g => F<GameObject>(g, "currentGameObject").CurrentScoreAttackGameState == GameObject.ScoreAttackGameState.PickupTruck));
+                .Then(g => GameRun.GameObjectOf(g).CurrentScoreAttackGameState == GameObject.ScoreAttackGameState.PickupTruck));
             Enemies enemies = F<Enemies>(game, "currentEnemies");
             Assert.Contains(enemies, e => e.CurrentEnemyType == Enemy.EnemyType.PickupTruck && e.CurrentStatus == Enemy.Status.Active);
         }

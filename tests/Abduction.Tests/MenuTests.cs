@@ -8,11 +8,6 @@ namespace Abduction.Tests
     // Each screen of the menus, reached and left through the stand-in controller as a player does.
     public class MenuTests
     {
-        private static GameObject GameObjectOf(Game1 game)
-        {
-            return GameRun.Field<GameObject>(game, "currentGameObject");
-        }
-
         [Fact]
         public void TitleChoosesTheStorageDeviceAndBGoesBackToTheTitle()
         {
@@ -57,10 +52,10 @@ namespace Abduction.Tests
                 .Press(Keys.Down)
                 .Press(Keys.Right) // music 2 -> 3
                 .Press(Keys.Down).Press(Keys.Down).Press(Keys.Down)
-                .Then(g => GameObjectOf(g).CurrentOptionMenuOption == GameObject.OptionsMenuOption.EarthlingVoice)
+                .Then(g => GameRun.GameObjectOf(g).CurrentOptionMenuOption == GameObject.OptionsMenuOption.EarthlingVoice)
                 .Press(Keys.Left) // earthling voices off
                 .Press(Keys.Down)
-                .Then(g => GameObjectOf(g).CurrentOptionMenuOption == GameObject.OptionsMenuOption.SoundEffectVolume)
+                .Then(g => GameRun.GameObjectOf(g).CurrentOptionMenuOption == GameObject.OptionsMenuOption.SoundEffectVolume)
                 .Press(Keys.B)
                 .WaitFor(GameObject.GameState.MainMenu)
                 .Then(g => File.Exists(Path.Combine(storage, "AbductionAction", "Options.sav"))));
@@ -69,8 +64,8 @@ namespace Abduction.Tests
             Music music = GameRun.Field<Music>(restarted, "currentMusic");
             Assert.Equal(Music.VolumeLevel.Two, music.CurrentSoundEffectVolumeLevel);
             Assert.Equal(Music.VolumeLevel.Three, music.CurrentMusicVolumeLevel);
-            Assert.False(GameObjectOf(restarted).EnableEarthlingVoices);
-            Assert.True(GameObjectOf(restarted).EnableRumble);
+            Assert.False(GameRun.GameObjectOf(restarted).EnableEarthlingVoices);
+            Assert.True(GameRun.GameObjectOf(restarted).EnableRumble);
         }
 
         [Fact]
@@ -120,11 +115,11 @@ namespace Abduction.Tests
                 .Open(Menu.MainMenuOption.Help)
                 .WaitFor(GameObject.GameState.Help)
                 .Press(Keys.A)
-                .Then(g => GameObjectOf(g).HelpPage == 2)
+                .Then(g => GameRun.GameObjectOf(g).HelpPage == 2)
                 .Press(Keys.A)
-                .Then(g => GameObjectOf(g).HelpPage == 3)
+                .Then(g => GameRun.GameObjectOf(g).HelpPage == 3)
                 .Press(Keys.A)
-                .Then(g => GameObjectOf(g).HelpPage == 1)
+                .Then(g => GameRun.GameObjectOf(g).HelpPage == 1)
                 .Press(Keys.B)
                 .WaitFor(GameObject.GameState.MainMenu));
         }
