@@ -19,7 +19,7 @@ namespace Abduction.Tests
 
         private static void LoadStoryLevel(Game1 game, int level)
         {
-            GameObject gameObject = F<GameObject>(game, "currentGameObject");
+            GameObject gameObject = GameRun.GameObjectOf(game);
             gameObject.CurrentLevelNumber = level;
             gameObject.ScoreAttack = level == 6;
             typeof(Game1).GetMethod("LoadStoryLevel", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, null);
