@@ -47,6 +47,7 @@ namespace Abduction.Tests
                 Click(Key(run, "space"), 800, 400);  // block mode
                 Key(Key(run, "space"), "space");      // collision rectangle mode
                 Click(Click(run, 100, 500), 300, 600);
+                Click(Click(run, 500, 600), 400, 500);  // second corner above and left of the first
                 run.Then(g => { GameRun.Field<UFO>(g, "currentUFO").Position = new Vector2(200.5f, 300.25f); return true; });
                 Key(run, "F1").Then(g => File.Exists(saved));
             });
@@ -57,8 +58,9 @@ namespace Abduction.Tests
             Level level = GameRun.Field<Level>(game, "currentLevel");
             Assert.Contains(level.DisplayBlocks, b => b.BlockID == 1);
             Assert.Equal(300, GameRun.Field<UFO>(game, "currentUFO").Position.Y);
-            Rectangle drawn = level.CollissionRectangles.Single();
-            Assert.True(drawn.Width > 0 && drawn.Height > 0, "rectangle " + drawn);
+            Rectangle drawn = level.CollissionRectangles[0];
+            Assert.True(drawn.Width == 200 && drawn.Height == 100, "rectangle " + drawn);
+            Assert.Equal(new Rectangle(drawn.X + 300, drawn.Y, 100, 100), level.CollissionRectangles.Last());
         }
     }
 }

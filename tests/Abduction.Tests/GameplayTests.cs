@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -293,6 +294,28 @@ namespace Abduction.Tests
                 .Press(Keys.A)
                 .WaitFor(GameObject.GameState.MainMenu));
             Assert.StartsWith("Guest;700;True;False;", File.ReadAllLines(Path.Combine(storage, "AbductionAction", "StoryModeScores.sav"))[0]);
+        }
+
+        // The shield is hit where its bubble is drawn: here only the lower half of the shield image is solid.
+        [Fact]
+        public void AnEnemyShotStopsOnTheShieldWhereTheShieldIsSolid()
+        {
+            GameRun.NewStorage();
+            Shot shot = null;
+            GameRun.Play(run => IntoLevelOne(run).Then(g =>
+            {
+                UFO ufo = F<UFO>(g, "currentUFO");
+                Level level = F<Level>(g, "currentLevel");
+                uint[] shield = new uint[ufo.Shield.Width * ufo.Shield.Height];
+                for (int i = shield.Length / 2; i < shield.Length; i++)
+                    shield[i] = 0xFFFFFFFF;
+                ufo.Shield.SetData(shield);
+                ufo.ShieldTimer = 5.0f;
+                shot = new Shot(1, g.Content) { CurrentState = Shot.State.Active, Position = ufo.Position + new Vector2(75, 45) };
+                shot.Update(new GameTime(), level, ufo, F<SoundBank>(g, "soundBank"), level.CollissionRectangles, F<Enemies>(g, "currentEnemies"));
+                return true;
+            }));
+            Assert.Equal(Shot.State.Destroyed, shot.CurrentState);
         }
 
         [Fact]

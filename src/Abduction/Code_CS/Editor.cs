@@ -475,10 +475,10 @@ namespace Abduction
 
         private Rectangle GetCollissionRectangle(Vector2 actualPosition)
         {
-            float width = actualPosition.X - firstPoint.X;
-            float height = actualPosition.Y - firstPoint.Y;
+            float width = Math.Abs(actualPosition.X - firstPoint.X);
+            float height = Math.Abs(actualPosition.Y - firstPoint.Y);
 
-            Rectangle returnRectangle = new Rectangle(Convert.ToInt32(firstPoint.X), Convert.ToInt32(firstPoint.Y), Convert.ToInt32(width), Convert.ToInt32(height));
+            Rectangle returnRectangle = new Rectangle(Convert.ToInt32(Math.Min(firstPoint.X, actualPosition.X)), Convert.ToInt32(Math.Min(firstPoint.Y, actualPosition.Y)), Convert.ToInt32(width), Convert.ToInt32(height));
             return returnRectangle;
         }
         

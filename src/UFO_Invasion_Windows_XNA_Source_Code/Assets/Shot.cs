@@ -413,8 +413,8 @@ namespace Abduction
                 {
                     for (int x = left; x < right; x++)
                     {
-                        if ((ufoTexturePixels[(x - currentUFO.BoundingBox.X) + ((y - currentUFO.BoundingBox.Y) * currentUFO.LastTexture.Width)] & 0xFF000000) >> 24 > 20 &&
-                            (shotTexturePixels[(x - shotRectangle.X) + ((y - shotRectangle.Y) * shotRectangle.Width)] & 0xFF000000) >> 24 > 20)
+                        if ((ufoTexturePixels[(x - currentUFO.BoundingBox.X) + ((y - currentUFO.BoundingBox.Y) * (currentUFO.ShieldTimer > 0.0f ? currentUFO.Shield.Width : currentUFO.LastTexture.Width))] & 0xFF000000) >> 24 > 20 &&
+                            (shotTexturePixels[(x - shotRectangle.X + 1) + ((y - shotRectangle.Y + 1) * ShotTexture1.Width)] & 0xFF000000) >> 24 > 20)
                         {
                             collissionDetected = true;
                             break;

@@ -298,7 +298,7 @@ namespace Abduction
             {
                 return true;
             }
-            else if ((currentUserCurrentGamePadState.ThumbSticks.Left.Y < -0.15f) && (currentUserPreviousGamePadState.ThumbSticks.Left.Y >= -0.15f))  // if thumb stick is checked in that direction
+            else if ((currentUserCurrentGamePadState.ThumbSticks.Left.Y > HELD_TIME) && (currentUserPreviousGamePadState.ThumbSticks.Left.Y <= HELD_TIME))  // if thumb stick is checked in that direction
             {
                 return true;
             }
@@ -322,7 +322,7 @@ namespace Abduction
             {
                 return true;
             }
-            else if ((currentUserCurrentGamePadState.ThumbSticks.Left.Y > HELD_TIME) && (currentUserPreviousGamePadState.ThumbSticks.Left.Y <= HELD_TIME))  // if thumb stick is checked in that direction
+            else if ((currentUserCurrentGamePadState.ThumbSticks.Left.Y < -0.15f) && (currentUserPreviousGamePadState.ThumbSticks.Left.Y >= -0.15f))  // if thumb stick is checked in that direction
             {
                 return true;
             }
@@ -336,7 +336,7 @@ namespace Abduction
         /// <param name="currentUserPreviousGamePadState"></param>
         private void UpHeld(GamePadState currentUserCurrentGamePadState, GamePadState currentUserPreviousGamePadState)
         {
-            if ((currentUserCurrentGamePadState.DPad.Up == ButtonState.Pressed) || (currentUserCurrentGamePadState.ThumbSticks.Left.Y < -0.15f))  // if button is being held
+            if ((currentUserCurrentGamePadState.DPad.Up == ButtonState.Pressed) || (currentUserCurrentGamePadState.ThumbSticks.Left.Y > HELD_TIME))  // if button is being held
             {
                 HeldTimerUp += Program.ElapsedTime;
             }
@@ -353,7 +353,7 @@ namespace Abduction
         /// <param name="currentUserPreviousGamePadState"></param>
         private void DownHeld(GamePadState currentUserCurrentGamePadState, GamePadState currentUserPreviousGamePadState)
         {
-            if ((currentUserCurrentGamePadState.DPad.Down == ButtonState.Pressed) || (currentUserCurrentGamePadState.ThumbSticks.Left.Y > HELD_TIME))  // if button is being held
+            if ((currentUserCurrentGamePadState.DPad.Down == ButtonState.Pressed) || (currentUserCurrentGamePadState.ThumbSticks.Left.Y < -0.15f))  // if button is being held
             {
                 HeldTimerDown += Program.ElapsedTime;
             }
