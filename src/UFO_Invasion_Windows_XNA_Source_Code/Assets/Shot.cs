@@ -390,15 +390,18 @@ namespace Abduction
                 bool collissionDetected = false;
                 
                 uint[] ufoTexturePixels;
+                int ufoTextureWidth;
                 if (currentUFO.ShieldTimer > 0.0f)
                 {
                     ufoTexturePixels = new uint[currentUFO.Shield.Width * currentUFO.Shield.Height];
                     currentUFO.Shield.GetData<uint>(ufoTexturePixels);
+                    ufoTextureWidth = currentUFO.Shield.Width;
                 }
                 else
                 {
                     ufoTexturePixels = new uint[currentUFO.LastTexture.Width * currentUFO.LastTexture.Height];
                     currentUFO.LastTexture.GetData<uint>(ufoTexturePixels);
+                    ufoTextureWidth = currentUFO.LastTexture.Width;
                 }
 
                 uint[] shotTexturePixels = new uint[ShotTexture1.Width * ShotTexture1.Height];
@@ -413,7 +416,7 @@ namespace Abduction
                 {
                     for (int x = left; x < right; x++)
                     {
-                        if ((ufoTexturePixels[(x - currentUFO.BoundingBox.X) + ((y - currentUFO.BoundingBox.Y) * (currentUFO.ShieldTimer > 0.0f ? currentUFO.Shield.Width : currentUFO.LastTexture.Width))] & 0xFF000000) >> 24 > 20 &&
+                        if ((ufoTexturePixels[(x - currentUFO.BoundingBox.X) + ((y - currentUFO.BoundingBox.Y) * ufoTextureWidth)] & 0xFF000000) >> 24 > 20 &&
                             (shotTexturePixels[(x - shotRectangle.X + 1) + ((y - shotRectangle.Y + 1) * ShotTexture1.Width)] & 0xFF000000) >> 24 > 20)
                         {
                             collissionDetected = true;
