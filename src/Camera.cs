@@ -99,27 +99,27 @@ namespace Abduction
             
             if (Zoom == 1.25f)
             {
-                MinXPosition = -(int)120;
-                MaxXPosition = (int)5240;
+                MinXPosition = -120;
+                MaxXPosition = 5240;
 
-                MinYPosition = -(int)70;
-                MaxYPosition = (int)550;
+                MinYPosition = -70;
+                MaxYPosition = 550;
             }
             else if (Zoom == 1.0f)
             {
-                MinXPosition = (int)0;
-                MaxXPosition = (int)5120;
+                MinXPosition = 0;
+                MaxXPosition = 5120;
 
-                MinYPosition = (int)0;
-                MaxYPosition = (int)480;
+                MinYPosition = 0;
+                MaxYPosition = 480;
             }
             else
             {
-                MinXPosition = (int)220;
-                MaxXPosition = (int)4900;
+                MinXPosition = 220;
+                MaxXPosition = 4900;
 
-                MinYPosition = (int)120;
-                MaxYPosition = (int)376;
+                MinYPosition = 120;
+                MaxYPosition = 376;
             }                    
 
 

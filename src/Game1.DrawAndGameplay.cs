@@ -267,7 +267,7 @@ namespace Abduction
 
             //Caclulate the FPS.
             fps = 1 / elapsedTime;
-            deltaFPSTime += (float)elapsedTime;
+            deltaFPSTime += elapsedTime;
 
             if (deltaFPSTime > 1)
             {
