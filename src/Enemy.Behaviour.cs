@@ -278,7 +278,7 @@ namespace Abduction
             }
             else
             {
-                capturedCounter = 0.25f;
+                capturedCounter = CAPTURE_ANIMATION_TIME;
                 capturedDirectionLeft = !capturedDirectionLeft;
             }
         }
@@ -582,7 +582,7 @@ namespace Abduction
                         break;
                 }
             }
-            HitCooldown = 0.25f;
+            HitCooldown = DEFAULT_HIT_COOLDOWN;
         }
 
         //Plays pickup sounds when enemy has been picked up
@@ -592,7 +592,7 @@ namespace Abduction
             {
                 if (voiceTimer <= 0)
                 {
-                    voiceTimer = 3;
+                    voiceTimer = VOICE_COOLDOWN;
                     switch (currentEnemyType)
                     {
                         case EnemyType.Cow1:
@@ -808,7 +808,7 @@ namespace Abduction
         public void Protect()
         {
             CurrentMovementState = MovementState.Protecting;
-            protectingTimer = 0.5f;
+            protectingTimer = INITIAL_PROTECTING_TIMER;
         }
 
         //Plays the helicopter sound

@@ -38,7 +38,7 @@ namespace Abduction
             if (displayAbductionTimer > 0)
             {
                 displayAbductionTimer -= elapsedTime;
-                abductionPosition = new Vector2(abductionPosition.X, abductionPosition.Y - elapsedTime * 50f);
+                abductionPosition = new Vector2(abductionPosition.X, abductionPosition.Y - elapsedTime * ABDUCTION_MESSAGE_SPEED);
             }
 
             #region updateHealthCooldown
@@ -133,8 +133,8 @@ namespace Abduction
                                         if ((Position.Y + dimensions.Y) < (currentUFO.Position.Y + 75))
                                         {
                                             CurrentStatus = Status.Dead;
-                                            displayAbductionTimer = 1;
-                                            Vector2 midPoint = new Vector2(Position.X + (Width / 2), currentUFO.Position.Y - 50 +
+                                            displayAbductionTimer = INITIAL_ABDUCTION_DISPLAY_TIME;
+                                            Vector2 midPoint = new Vector2(Position.X + (Width / 2), currentUFO.Position.Y - ABDUCTION_DISPLAY_OFFSET +
                                                 (DoubleAbductedMessage.Height / 2));
                                             abductionParticles.StartExplosion(midPoint, Vector2.Zero);
 
@@ -142,7 +142,7 @@ namespace Abduction
                                                 currentUFO.CowAbducted = true;
 
                                             abductionPosition = new Vector2((currentUFO.Position.X + (currentUFO.Width / 2)) -
-                                                AbductedMessage.Width / 2, currentUFO.Position.Y - 50);
+                                                AbductedMessage.Width / 2, currentUFO.Position.Y - ABDUCTION_DISPLAY_OFFSET);
                                             Position = initialPosition;
 
                                             if (currentUFO.MultiAbductionTimer > 0)
@@ -376,12 +376,12 @@ namespace Abduction
                                             if ((Position.Y + dimensions.Y) < (currentUFO.Position.Y + 80))
                                             {
                                                 CurrentStatus = Status.Dead;
-                                                displayAbductionTimer = 1;
-                                                Vector2 midPoint = new Vector2(Position.X + (Width / 2), currentUFO.Position.Y - 50 +
+                                                displayAbductionTimer = INITIAL_ABDUCTION_DISPLAY_TIME;
+                                                Vector2 midPoint = new Vector2(Position.X + (Width / 2), currentUFO.Position.Y - ABDUCTION_DISPLAY_OFFSET +
                                                     (DoubleAbductedMessage.Height / 2));
                                                 abductionParticles.StartExplosion(midPoint, Vector2.Zero);
                                                 abductionPosition = new Vector2((currentUFO.Position.X + (currentUFO.Width / 2)) -
-                                                    AbductedMessage.Width / 2, currentUFO.Position.Y - 50);
+                                                    AbductedMessage.Width / 2, currentUFO.Position.Y - ABDUCTION_DISPLAY_OFFSET);
                                                 Position = initialPosition;
 
                                                 if (currentUFO.MultiAbductionTimer > 0)

@@ -327,7 +327,7 @@ namespace Abduction
             catch (Exception)
             {
                 fileSaveMessage = "Unable to load data from storage device.";
-                fileSaveErrorTimer = 3.0F;
+                fileSaveErrorTimer = FILE_SAVE_INITIAL_TIME;
                 if (currentGameObject.HighLevelNumber < 1)
                 {
                     currentGameObject.HighLevelNumber = 1;
@@ -379,7 +379,7 @@ namespace Abduction
             catch (Exception)
             {
                 fileSaveMessage = "Unable to load data from storage device.";
-                fileSaveErrorTimer = 3.0F;
+                fileSaveErrorTimer = FILE_SAVE_INITIAL_TIME;
                 if (currentGameObject.HighLevelNumber < 1)
                 {
                     currentGameObject.HighLevelNumber = 1;
@@ -429,7 +429,7 @@ namespace Abduction
             catch (Exception)
             {
                 fileSaveMessage = "Unable to load data from storage device.";
-                fileSaveErrorTimer = 3.0F;
+                fileSaveErrorTimer = FILE_SAVE_INITIAL_TIME;
                 if (currentGameObject.HighLevelNumber < 1)
                 {
                     currentGameObject.HighLevelNumber = 1;
@@ -478,7 +478,7 @@ namespace Abduction
             catch (Exception)
             {
                 fileSaveMessage = "Unable to save high level.";
-                fileSaveErrorTimer = 3.0F;
+                fileSaveErrorTimer = FILE_SAVE_INITIAL_TIME;
             }
         }
 
@@ -518,7 +518,7 @@ namespace Abduction
             catch (Exception)
             {
                 fileSaveMessage = "Unable to save options.";
-                fileSaveErrorTimer = 3.0F;
+                fileSaveErrorTimer = FILE_SAVE_INITIAL_TIME;
             }
         }
 
@@ -557,7 +557,7 @@ namespace Abduction
             catch (Exception)
             {
                 fileSaveMessage = "Unable to save awardments.";
-                fileSaveErrorTimer = 3.0F;
+                fileSaveErrorTimer = FILE_SAVE_INITIAL_TIME;
             }
         }
 

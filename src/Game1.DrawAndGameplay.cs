@@ -648,7 +648,7 @@ namespace Abduction
                 if (uiBlinkTimer > 0)
                     uiBlinkTimer -= elapsedTime;
                 else
-                    uiBlinkTimer = 2;
+                    uiBlinkTimer = UI_BLINK_TIME;
 
                 //Update the message box.
                 if (!currentEvents.DisplayMessageBox)
@@ -713,7 +713,7 @@ namespace Abduction
                     if (currentUFO.SaveFailed)
                     {
                         fileSaveMessage = "Unable to save high score.";
-                        fileSaveErrorTimer = 3;
+                        fileSaveErrorTimer = FILE_SAVE_INITIAL_TIME;
                         currentUFO.SaveFailed = false;
                     }
                 }

@@ -133,7 +133,7 @@ namespace Abduction
 
             if ((normalLevelIntroFade > 0) && (currentGameObject.CurrentGameState != GameObject.GameState.Editor))
             {
-                float opacity = normalLevelIntroFade / 3;
+                float opacity = normalLevelIntroFade / NORMAL_INTRO_TIME;
 
                 if (currentGameObject.ScoreAttack)
                 {

@@ -80,7 +80,7 @@ namespace Abduction
         /// </summary>
         private void LoadStoryLevel()
         {
-            normalLevelIntroFade = 3.0f;
+            normalLevelIntroFade = NORMAL_INTRO_TIME;
             currentUFO.LevelReset();
             rescueUFO.CurrentStatus = UFO.Status.Disabled;
 
@@ -89,7 +89,7 @@ namespace Abduction
 
             currentEvents.Clear();            
             currentEvents.CurrentEvent = 0;
-            introTimer = 8.0f;
+            introTimer = INTRO_TIME;
             startingLevel = true;
 
             currentUFO.EnableObjectBeam = true;

@@ -226,7 +226,7 @@ namespace Abduction
                 catch (Exception)
                 {
                     fileSaveMessage = "Unable to load high scores data from storage device.";
-                    fileSaveErrorTimer = 3.0f;
+                    fileSaveErrorTimer = FILE_SAVE_INITIAL_TIME;
                 }
             }
             

@@ -378,12 +378,12 @@ namespace Abduction
                 else
                 {
                     fileSaveMessage = "You must select a storage device.";
-                    fileSaveErrorTimer = 3.0f;
+                    fileSaveErrorTimer = FILE_SAVE_INITIAL_TIME;
                 }
             }
             catch (Exception)
             {
-                fileSaveErrorTimer = 3.0f;
+                fileSaveErrorTimer = FILE_SAVE_INITIAL_TIME;
                 fileSaveMessage = "Error selecting storage device.";
             }
         }
@@ -658,7 +658,7 @@ namespace Abduction
                 catch (Exception)
                 {
                     fileSaveMessage = "Unable to save high score.";
-                    fileSaveErrorTimer = 3.0f;
+                    fileSaveErrorTimer = FILE_SAVE_INITIAL_TIME;
                 }
             }
         }
