@@ -297,7 +297,7 @@ namespace Abduction
                         this.respawnTimer = 0.0f;
                         this.respawnTimerInitialAmount = 5.0f;
                         this.dazeAmount = 2.5f;
-                        this.Weight = FLYING_FRAME_TIME;
+                        this.Weight = 0.2f;
                         this.patrolDistance = 200.0f;
                         this.movementSpeed = new Vector2(20.0f, 0.0f);
                         this.ExpirationTime = 30.0f;
@@ -350,7 +350,7 @@ namespace Abduction
                         this.ExpirationTime = 30.0f;
                         this.initialPatrolTime = 3.0f;
                         this.initialShootingTime = 0.6f;
-                        this.initialEachShotTime = FLYING_FRAME_TIME;
+                        this.initialEachShotTime = 0.2f;
 
                         Texture2D textureShootRight = contentManager.Load<Texture2D>(@"Enemies\Farmer2ShootingRight");
                         Texture2D textureShootLeft = contentManager.Load<Texture2D>(@"Enemies\Farmer2ShootingLeft");
@@ -417,10 +417,10 @@ namespace Abduction
                         this.respawnTimerInitialAmount = 13.0f;
                         this.dazeAmount = 2.0f;
                         this.Weight = 0.25f;
-                        this.patrolDistance = MIN_DAMAGE_SPEED;
+                        this.patrolDistance = 300.0f;
                         this.movementSpeed = new Vector2(50.0f, 0.0f);
                         this.EnableTime = 30.0f;
-                        this.initialEachShotTime = MASCOT_WALKING_FRAME_TIME;
+                        this.initialEachShotTime = 0.4f;
                         this.initialShootingTime = 0.8f;
                         this.initialPatrolTime = 2.5f;
 
@@ -494,8 +494,8 @@ namespace Abduction
                         this.patrolDistance = 200.0f;
                         this.movementSpeed = new Vector2(40.0f, 0.0f);
                         this.EnableTime = 30.0f;
-                        this.initialEachShotTime = FLYING_FRAME_TIME;
-                        this.initialShootingTime = MASCOT_WALKING_FRAME_TIME;
+                        this.initialEachShotTime = 0.2f;
+                        this.initialShootingTime = 0.4f;
                         this.initialPatrolTime = 3.0f;
 
                         Texture2D textureShootRight = contentManager.Load<Texture2D>(@"Enemies\Jock2ShootingRight");
@@ -882,7 +882,7 @@ namespace Abduction
                         this.respawnTimerInitialAmount = 12.0f;
                         this.dazeAmount = 2.0f;
                         this.initialShootingTime = 0.8f;
-                        this.initialPatrolTime = INITIAL_HEALTHBAR_TIMER;
+                        this.initialPatrolTime = 1.5f;
                         this.Weight = 0.25f;
                         this.patrolDistance = 200.0f;
                         this.movementSpeed = new Vector2(50.0f, 0.0f);
@@ -972,7 +972,7 @@ namespace Abduction
                         this.patrolDistance = 200.0f;
                         this.movementSpeed = new Vector2(50.0f, 0.0f);
                         this.EnableTime = 30.0f;
-                        this.initialEachShotTime = INITIAL_IN_BEAM_FRAME_TIME;
+                        this.initialEachShotTime = 0.35f;
 
                         Texture2D textureShootRight = contentManager.Load<Texture2D>(@"Enemies\Policeman1ShootingRight");
                         Texture2D textureShootLeft = contentManager.Load<Texture2D>(@"Enemies\Policeman1ShootingLeft");
@@ -1156,12 +1156,12 @@ namespace Abduction
                         this.respawnTimerInitialAmount = 13.0f;
                         this.dazeAmount = 2.0f;
                         this.initialShootingTime = 0.65f;
-                        this.initialPatrolTime = INITIAL_CHANGE_DIRECTION_TIME;
+                        this.initialPatrolTime = 1.25f;
                         this.Weight = 0.25f;
                         this.patrolDistance = 125.0f;
                         this.movementSpeed = new Vector2(50.0f, 0.0f);
                         this.EnableTime = 30.0f;
-                        this.initialEachShotTime = FLYING_FRAME_TIME;
+                        this.initialEachShotTime = 0.2f;
 
                         Texture2D textureShootRight = contentManager.Load<Texture2D>(@"Enemies\ArmySoldier2ShootingRight");
                         Texture2D textureShootLeft = contentManager.Load<Texture2D>(@"Enemies\ArmySoldier2ShootingLeft");
@@ -1241,7 +1241,7 @@ namespace Abduction
                         this.respawnTimerInitialAmount = 7.0f;
                         this.dazeAmount = 3.0f;
                         this.Weight = 0.25f;
-                        this.patrolDistance = DUCK_HEIGHT;
+                        this.patrolDistance = 1000.0f;
                         this.movementSpeed = new Vector2(50.0f, 0.0f);
                         this.EnableTime = 30.0f;
                         this.WalkingTimer = 0.25f;
@@ -1467,7 +1467,7 @@ namespace Abduction
                         this.Weight = 50.0f;
                         this.flyingFrameTime = 0.1f;
                         this.allowRespawn = false;
-                        this.shotCooldownInitialAmount = INITIAL_HEALTHBAR_TIMER;
+                        this.shotCooldownInitialAmount = 1.5f;
 
                         Texture2D textureRight1 = contentManager.Load<Texture2D>(@"Enemies\PoliceHelicopterRight1");
                         Texture2D textureRight2 = contentManager.Load<Texture2D>(@"Enemies\PoliceHelicopterRight2");
@@ -1761,7 +1761,7 @@ namespace Abduction
                         this.movementSpeed = new Vector2(0.0f, 0.0f);
                         this.EnableTime = 30.0f;
                         this.allowRespawn = false;
-                        this.shotCooldownInitialAmount = INITIAL_CHANGE_DIRECTION_TIME;
+                        this.shotCooldownInitialAmount = 1.25f;
 
                         Texture2D textureRight1 = contentManager.Load<Texture2D>(@"Enemies\Turrent1Right15");
                         Texture2D textureRight2 = contentManager.Load<Texture2D>(@"Enemies\Turrent1Right45");
@@ -1839,7 +1839,7 @@ namespace Abduction
                         this.movementSpeed = new Vector2(0.0f, 0.0f);
                         this.EnableTime = 30.0f;
                         this.allowRespawn = false;
-                        this.shotCooldownInitialAmount = INITIAL_CHANGE_DIRECTION_TIME;
+                        this.shotCooldownInitialAmount = 1.25f;
                         this.AllowDamage = false;
 
                         Texture2D texture1 = contentManager.Load<Texture2D>(@"Enemies\Bunker");
@@ -1878,11 +1878,11 @@ namespace Abduction
                         this.respawnTimerInitialAmount = 4.0f;
                         this.dazeAmount = 4.0f;
                         this.Weight = 5.0f;
-                        this.patrolDistance = DUCK_HEIGHT;
+                        this.patrolDistance = 1000.0f;
                         this.movementSpeed = new Vector2(50.0f, 0.0f);
                         this.EnableTime = 30.0f;
                         this.Speed = new Vector2(100.0f, 0.0f);
-                        this.WalkingTimer = FLYING_FRAME_TIME;
+                        this.WalkingTimer = 0.2f;
                         this.shotCooldownInitialAmount = 1.0f;
                         this.shotCooldown = this.shotCooldownInitialAmount;
                         this.allowRespawn = false;
@@ -1975,7 +1975,7 @@ namespace Abduction
                         Gib gib1 = new Gib(GibType.Small, contentManager, new Vector2(1.2f, -1.0f));
                         Gib gib2 = new Gib(GibType.Small, contentManager, new Vector2(-1.2f, -1.0f));
                         Gib gib3 = new Gib(GibType.Small, contentManager, new Vector2(-0.4f, -1.2f));
-                        Gib gib4 = new Gib(GibType.Small, contentManager, new Vector2(MASCOT_WALKING_FRAME_TIME, -1.2f));
+                        Gib gib4 = new Gib(GibType.Small, contentManager, new Vector2(0.4f, -1.2f));
                         this.Gibs.Add(gib1);
                         this.Gibs.Add(gib2);
                         this.Gibs.Add(gib3);
@@ -1988,7 +1988,7 @@ namespace Abduction
                         Gib gib2 = new Gib(GibType.Small, contentManager, new Vector2(-0.7f, -1.0f));
                         Gib gib3 = new Gib(GibType.Small, contentManager, new Vector2(1.2f, -1.2f));
                         Gib gib4 = new Gib(GibType.Small, contentManager, new Vector2(-1.2f, -1.2f));
-                        Gib gib5 = new Gib(GibType.Small, contentManager, new Vector2(FLYING_FRAME_TIME, -1.2f));
+                        Gib gib5 = new Gib(GibType.Small, contentManager, new Vector2(0.2f, -1.2f));
                         this.Gibs.Add(gib1);
                         this.Gibs.Add(gib2);
                         this.Gibs.Add(gib3);

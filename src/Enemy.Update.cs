@@ -598,7 +598,7 @@ namespace Abduction
                                 {
                                     Vector2 aimingVect = Vector2.Normalize(currentUFO.MiddlePosition - Position);
                                     Vector2 aimingUp = new Vector2(aimingVect.X + 0.1f, aimingVect.Y);
-                                    Vector2 aimingDown = new Vector2(aimingVect.X + FLYING_FRAME_TIME, aimingVect.Y);
+                                    Vector2 aimingDown = new Vector2(aimingVect.X + 0.2f, aimingVect.Y);
 
                                     Vector2 shotStartPosition;
                                     Vector2 shotStartPositionUp;
@@ -769,8 +769,8 @@ namespace Abduction
                 soundBank.PlayCue("MetalHit");
                 currentUFO.Hit();
 
-                float xForce = DUCK_HEIGHT;
-                float yForce = DUCK_HEIGHT;
+                float xForce = 1000f;
+                float yForce = 1000f;
                 
                 int myDirX = Convert.ToInt32(CurrentDirection.X);
                 int myDirY = Convert.ToInt32(CurrentDirection.Y);

@@ -308,7 +308,7 @@ namespace Abduction
                                                               Color.White);
 
                     }
-                    else if (flashBombTimer > LOAD_SCREEN_FRAME_TIME)
+                    else if (flashBombTimer > 0.25f)
                     {
                         spriteBatch.Draw(flashBomb3, new Rectangle(flashBombPosition,
                                                               136, flashBomb1.Width, flashBomb1.Height),

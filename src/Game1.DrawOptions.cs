@@ -24,7 +24,7 @@ namespace Abduction
                         new Vector2(250, 295 + yOffset), Color.Red, spriteBatch);
                     GameObject.DrawFontWithShadow(menuSpriteFont, "Music Volume", new Vector2(250, 350 + yOffset), Color.White,
                         spriteBatch);
-                    GameObject.DrawFontWithShadow(menuSpriteFont, "Rumble", new Vector2(250, HIGH_SCORE_SCROLL_SPEED + yOffset), Color.White,
+                    GameObject.DrawFontWithShadow(menuSpriteFont, "Rumble", new Vector2(250, 400 + yOffset), Color.White,
                         spriteBatch);
                     GameObject.DrawFontWithShadow(menuSpriteFont, "Tractor Beam Sound", new Vector2(250, 450 + yOffset),
                         Color.White, spriteBatch);
@@ -38,7 +38,7 @@ namespace Abduction
                         spriteBatch);
                     GameObject.DrawFontWithShadow(menuSelectedSpriteFont, "Music Volume",
                         new Vector2(250, 350 + yOffset), Color.Red, spriteBatch);
-                    GameObject.DrawFontWithShadow(menuSpriteFont, "Rumble", new Vector2(250, HIGH_SCORE_SCROLL_SPEED + yOffset), Color.White,
+                    GameObject.DrawFontWithShadow(menuSpriteFont, "Rumble", new Vector2(250, 400 + yOffset), Color.White,
                         spriteBatch);
                     GameObject.DrawFontWithShadow(menuSpriteFont, "Tractor Beam Sound", new Vector2(250, 450 + yOffset),
                         Color.White, spriteBatch);
@@ -46,14 +46,14 @@ namespace Abduction
                         Color.White, spriteBatch);
                     break;
                 case GameObject.OptionsMenuOption.Rumble:
-                    spriteBatch.Draw(arrowLeft, new Rectangle(685, Convert.ToInt32(HIGH_SCORE_SCROLL_SPEED + yOffset), arrowLeft.Width, arrowLeft.Height), Color.White);
-                    spriteBatch.Draw(arrowRight, new Rectangle(765, Convert.ToInt32(HIGH_SCORE_SCROLL_SPEED + yOffset), arrowRight.Width,arrowRight.Height), Color.White);
+                    spriteBatch.Draw(arrowLeft, new Rectangle(685, Convert.ToInt32(400 + yOffset), arrowLeft.Width, arrowLeft.Height), Color.White);
+                    spriteBatch.Draw(arrowRight, new Rectangle(765, Convert.ToInt32(400 + yOffset), arrowRight.Width,arrowRight.Height), Color.White);
                     GameObject.DrawFontWithShadow(menuSpriteFont, "Sound Effects Volume", new Vector2(250, 295 + yOffset),
                         Color.White,
                         spriteBatch);
                     GameObject.DrawFontWithShadow(menuSpriteFont, "Music Volume", new Vector2(250, 350 + yOffset), Color.White,
                         spriteBatch);
-                    GameObject.DrawFontWithShadow(menuSelectedSpriteFont, "Rumble", new Vector2(250, HIGH_SCORE_SCROLL_SPEED + yOffset),
+                    GameObject.DrawFontWithShadow(menuSelectedSpriteFont, "Rumble", new Vector2(250, 400 + yOffset),
                         Color.Red, spriteBatch);
                     GameObject.DrawFontWithShadow(menuSpriteFont, "Tractor Beam Sound", new Vector2(250, 450 + yOffset),
                         Color.White, spriteBatch);
@@ -68,7 +68,7 @@ namespace Abduction
                         spriteBatch);
                     GameObject.DrawFontWithShadow(menuSpriteFont, "Music Volume", new Vector2(250, 350 + yOffset), Color.White,
                         spriteBatch);
-                    GameObject.DrawFontWithShadow(menuSpriteFont, "Rumble", new Vector2(250, HIGH_SCORE_SCROLL_SPEED + yOffset), Color.White,
+                    GameObject.DrawFontWithShadow(menuSpriteFont, "Rumble", new Vector2(250, 400 + yOffset), Color.White,
                         spriteBatch);
                     GameObject.DrawFontWithShadow(menuSelectedSpriteFont, "Tractor Beam Sound",
                         new Vector2(250, 450 + yOffset), Color.Red, spriteBatch);
@@ -83,7 +83,7 @@ namespace Abduction
                         spriteBatch);
                     GameObject.DrawFontWithShadow(menuSpriteFont, "Music Volume", new Vector2(250, 350 + yOffset), Color.White,
                         spriteBatch);
-                    GameObject.DrawFontWithShadow(menuSpriteFont, "Rumble", new Vector2(250, HIGH_SCORE_SCROLL_SPEED + yOffset), Color.White,
+                    GameObject.DrawFontWithShadow(menuSpriteFont, "Rumble", new Vector2(250, 400 + yOffset), Color.White,
                         spriteBatch);
                     GameObject.DrawFontWithShadow(menuSpriteFont, "Tractor Beam Sound", new Vector2(250, 450 + yOffset), Color.White, spriteBatch);
                     GameObject.DrawFontWithShadow(menuSelectedSpriteFont, "Earthling Voices", new Vector2(250, 500 + yOffset), Color.Red, spriteBatch);
@@ -115,12 +115,12 @@ namespace Abduction
 
             if (currentGameObject.EnableRumble)
             {
-                GameObject.DrawFontWithShadow(menuSpriteFont, "On", new Vector2(sideOffset + 650, HIGH_SCORE_SCROLL_SPEED + yOffset), Color.Gray,
+                GameObject.DrawFontWithShadow(menuSpriteFont, "On", new Vector2(sideOffset + 650, 400 + yOffset), Color.Gray,
                     spriteBatch);
             }
             else
             {
-                GameObject.DrawFontWithShadow(menuSpriteFont, "Off", new Vector2(sideOffset + 650, HIGH_SCORE_SCROLL_SPEED + yOffset),
+                GameObject.DrawFontWithShadow(menuSpriteFont, "Off", new Vector2(sideOffset + 650, 400 + yOffset),
                     Color.Gray, spriteBatch);
             }
 

@@ -223,7 +223,7 @@ namespace Abduction
             this.CurrentNewLifeAmount = NEW_LIFE_AMOUNT;
             this.animationTime = INITIAL_ANIMATION_TIME;
             this.CurrentStatus = Status.Active;
-            this.Position = new Vector2(MIN_TRACTORBEAM_DISTANCE_TO_GROUND, MIN_TRACTORBEAM_DISTANCE_TO_GROUND);
+            this.Position = new Vector2(200, 200);
             this.InitialPosition = Position;
             this.previousPosition1 = this.Position;
             this.previousPosition2 = this.Position;
@@ -430,17 +430,17 @@ namespace Abduction
                         {
                             if (this.CurrentGamePadState.DPad.Left == ButtonState.Pressed)
                             {
-                                Speed = new Vector2(Speed.X - MAX_TURBO, Speed.Y);
+                                Speed = new Vector2(Speed.X - 100f, Speed.Y);
                             }
                             else if (this.keyboardPressed == false)
                             {
                                 if (this.CurrentGamePadState.ThumbSticks.Left.X < -.1f)
                                 {
-                                    Speed = new Vector2(Speed.X - (MAX_TURBO * (-1 * this.CurrentGamePadState.ThumbSticks.Left.X)), Speed.Y);
+                                    Speed = new Vector2(Speed.X - (100f * (-1 * this.CurrentGamePadState.ThumbSticks.Left.X)), Speed.Y);
                                 }
                                 else
                                 {
-                                    Speed = new Vector2(Speed.X - ((MAX_TURBO * (-1 * this.CurrentGamePadState.ThumbSticks.Right.X)) / 2), Speed.Y);
+                                    Speed = new Vector2(Speed.X - ((100f * (-1 * this.CurrentGamePadState.ThumbSticks.Right.X)) / 2), Speed.Y);
 
                                     if (Speed.X < MaxSpeed.X * -1 / 2)
                                     {
@@ -450,7 +450,7 @@ namespace Abduction
                             }
                             else
                             {
-                                Speed = new Vector2(Speed.X - MAX_TURBO, Speed.Y);
+                                Speed = new Vector2(Speed.X - 100f, Speed.Y);
                             }
 
                             if (Speed.X < MaxSpeed.X * -1)
@@ -464,17 +464,17 @@ namespace Abduction
                         {
                             if (this.CurrentGamePadState.DPad.Right == ButtonState.Pressed)
                             {
-                                Speed = new Vector2(Speed.X + MAX_TURBO, Speed.Y);
+                                Speed = new Vector2(Speed.X + 100f, Speed.Y);
                             }
                             else if (this.keyboardPressed == false)
                             {
                                 if (this.CurrentGamePadState.ThumbSticks.Left.X > .1f)
                                 {
-                                    Speed = new Vector2(Speed.X + (MAX_TURBO * this.CurrentGamePadState.ThumbSticks.Left.X), Speed.Y);
+                                    Speed = new Vector2(Speed.X + (100f * this.CurrentGamePadState.ThumbSticks.Left.X), Speed.Y);
                                 }
                                 else
                                 {
-                                    Speed = new Vector2(Speed.X + ((MAX_TURBO * this.CurrentGamePadState.ThumbSticks.Right.X) / 2), Speed.Y);
+                                    Speed = new Vector2(Speed.X + ((100f * this.CurrentGamePadState.ThumbSticks.Right.X) / 2), Speed.Y);
 
                                     if (Speed.X > MaxSpeed.X / 2)
                                     {
@@ -484,7 +484,7 @@ namespace Abduction
                             }
                             else
                             {
-                                Speed = new Vector2(Speed.X + MAX_TURBO, Speed.Y);
+                                Speed = new Vector2(Speed.X + 100f, Speed.Y);
                             }
 
                             if (Speed.X > MaxSpeed.X)
@@ -518,17 +518,17 @@ namespace Abduction
                         {
                             if (this.CurrentGamePadState.DPad.Up == ButtonState.Pressed)
                             {
-                                Speed = new Vector2(Speed.X, Speed.Y - MAX_TURBO);
+                                Speed = new Vector2(Speed.X, Speed.Y - 100f);
                             }
                             else if (keyboardPressed == false)
                             {
                                 if (this.CurrentGamePadState.ThumbSticks.Left.Y > .1f)
                                 {
-                                    Speed = new Vector2(Speed.X, Speed.Y - (MAX_TURBO * this.CurrentGamePadState.ThumbSticks.Left.Y));
+                                    Speed = new Vector2(Speed.X, Speed.Y - (100f * this.CurrentGamePadState.ThumbSticks.Left.Y));
                                 }
                                 else
                                 {
-                                    Speed = new Vector2(Speed.X, Speed.Y - ((MAX_TURBO * this.CurrentGamePadState.ThumbSticks.Right.Y) / 2));
+                                    Speed = new Vector2(Speed.X, Speed.Y - ((100f * this.CurrentGamePadState.ThumbSticks.Right.Y) / 2));
                                     if (Speed.Y < MaxSpeed.Y * -1 / 2)
                                     {
                                         Speed = new Vector2(Speed.X, MaxSpeed.Y * -1 / 2);
@@ -537,7 +537,7 @@ namespace Abduction
                             }
                             else
                             {
-                                Speed = new Vector2(Speed.X, Speed.Y - MAX_TURBO);
+                                Speed = new Vector2(Speed.X, Speed.Y - 100f);
                             }
 
                             if (Speed.Y < MaxSpeed.Y * -1)
@@ -551,17 +551,17 @@ namespace Abduction
                         {
                             if (this.CurrentGamePadState.DPad.Down == ButtonState.Pressed)
                             {
-                                Speed = new Vector2(Speed.X, Speed.Y + MAX_TURBO);
+                                Speed = new Vector2(Speed.X, Speed.Y + 100f);
                             }
                             else if (keyboardPressed == false)
                             {
                                 if (this.CurrentGamePadState.ThumbSticks.Left.Y < -.1f)
                                 {
-                                    Speed = new Vector2(Speed.X, Speed.Y + (MAX_TURBO * (-1 * this.CurrentGamePadState.ThumbSticks.Left.Y)));
+                                    Speed = new Vector2(Speed.X, Speed.Y + (100f * (-1 * this.CurrentGamePadState.ThumbSticks.Left.Y)));
                                 }
                                 else
                                 {
-                                    Speed = new Vector2(Speed.X, Speed.Y + (MAX_TURBO * (-1 * this.CurrentGamePadState.ThumbSticks.Right.Y)));
+                                    Speed = new Vector2(Speed.X, Speed.Y + (100f * (-1 * this.CurrentGamePadState.ThumbSticks.Right.Y)));
                                     if (Speed.Y > MaxSpeed.Y / 2)
                                     {
                                         Speed = new Vector2(Speed.X, MaxSpeed.Y / 2);
@@ -570,7 +570,7 @@ namespace Abduction
                             }
                             else
                             {
-                                Speed = new Vector2(Speed.X, Speed.Y + MAX_TURBO);
+                                Speed = new Vector2(Speed.X, Speed.Y + 100f);
                             }
 
                             if (Speed.Y > MaxSpeed.Y)
@@ -653,13 +653,13 @@ namespace Abduction
                             RumbleObject.Rumble_HitGround(CurrentPlayerIndex);
                             if (Speed.Y > 0)
                             {
-                                Speed = new Vector2(Speed.X, INITIAL_TRACTOR_BEAM_LIFT_SPEED);
+                                Speed = new Vector2(Speed.X, -500);
                                 this.Position = new Vector2(this.Position.X, this.lastGroundCollission.Y - this.Still1.Height - 1f);
                                 
                             }
                             else if (Speed.X > 0)
                             {
-                                Speed = new Vector2(INITIAL_TRACTOR_BEAM_LIFT_SPEED, Speed.Y);
+                                Speed = new Vector2(-500, Speed.Y);
                                 this.Position = new Vector2(this.lastGroundCollission.X - this.Still1.Width - 2f, this.Position.Y);
                             }
                             else if (Speed.X < 0)
@@ -722,11 +722,11 @@ namespace Abduction
 
                             if (this.Position.Y < this.InitialPosition.Y)
                             {
-                                newYPosition += elapsedTime * TRACTOR_BEAM_MAX_HORIZONTAL_SPEED;
+                                newYPosition += elapsedTime * 1000f;
                             }
                             else if (this.Position.Y > this.InitialPosition.Y)
                             {
-                                newYPosition -= elapsedTime * TRACTOR_BEAM_MAX_HORIZONTAL_SPEED;
+                                newYPosition -= elapsedTime * 1000f;
                             }
 
                             if (this.Position.X > this.InitialPosition.X - 15 &&
@@ -801,10 +801,10 @@ namespace Abduction
 
         private void UpdateFlyToNextLevel(float elapsedTime)
         {
-            float speedY = -1 * TRACTOR_BEAM_MAX_HORIZONTAL_SPEED * 3 / 2;
+            float speedY = -1500f;
             float speedX = 0;
 
-            this.UFOScale += elapsedTime * TURBO_REFILL_SPEED;
+            this.UFOScale += elapsedTime * 10f;
 
             this.UpdatePreviousPositions(elapsedTime);
 
