@@ -282,7 +282,7 @@ namespace Abduction
         {
             try
             {
-                AudioCategory cateogryTest;
+                AudioCategory soundEffectCategory;
 
                 if (storageDevice != null)
                 {
@@ -317,9 +317,9 @@ namespace Abduction
                             }
 
                             // Set Volume
-                            cateogryTest = audioEngine.GetCategory("Default");
+                            soundEffectCategory = audioEngine.GetCategory("Default");
                             currentMusic.SetMusicVolume();
-                            currentMusic.SetSoundEffectVolume(cateogryTest);
+                            currentMusic.SetSoundEffectVolume(soundEffectCategory);
                         }
                     }
                 }

@@ -154,7 +154,7 @@ namespace Abduction
             switch (currentGameObject.CurrentOptionMenuOption)
             {
                 case GameObject.OptionsMenuOption.SoundEffectVolume:
-                    AudioCategory rubberSoundEffects =
+                    AudioCategory soundEffectCategory =
                         audioEngine.GetCategory("Default");
 
                     if (AllLeftButtonPressed(true) &&
@@ -162,7 +162,7 @@ namespace Abduction
                                 Music.VolumeLevel.Off)
                     {
                         currentMusic.CurrentSoundEffectVolumeLevel--;
-                        currentMusic.SetSoundEffectVolume(rubberSoundEffects);
+                        currentMusic.SetSoundEffectVolume(soundEffectCategory);
                         soundBank.PlayCue("Blip");
                     }
 
@@ -171,7 +171,7 @@ namespace Abduction
                             Music.VolumeLevel.Five)
                     {
                         currentMusic.CurrentSoundEffectVolumeLevel++;
-                        currentMusic.SetSoundEffectVolume(rubberSoundEffects);
+                        currentMusic.SetSoundEffectVolume(soundEffectCategory);
                         soundBank.PlayCue("Blip");
                     }
                     break;

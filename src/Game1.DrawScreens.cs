@@ -63,12 +63,12 @@ namespace Abduction
 
                 this.spriteBatch.Draw(this.leftOrRight, LeftOrRightDestination, Color.White);
 
-                Rectangle pressADestination = new Rectangle(0, 0, this.pressA.Width, this.pressA.Height);
+                Rectangle pressASource = new Rectangle(0, 0, this.pressA.Width, this.pressA.Height);
 
                 int halfWidth = Convert.ToInt32(aButtonScale * pressA.Width / 2.0f);
                 int halfHeight = Convert.ToInt32(aButtonScale * pressA.Height / 2.0f);
 
-                this.spriteBatch.Draw(this.pressA, new Vector2(640 - halfWidth, 600 - halfHeight), pressADestination, Color.White, 0.0f, Vector2.Zero, aButtonScale, SpriteEffects.None, 0.0f);
+                this.spriteBatch.Draw(this.pressA, new Vector2(640 - halfWidth, 600 - halfHeight), pressASource, Color.White, 0.0f, Vector2.Zero, aButtonScale, SpriteEffects.None, 0.0f);
             }
 
             if (!selectMovingLeft && !selectMovingRight)

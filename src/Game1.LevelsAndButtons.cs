@@ -131,8 +131,8 @@ namespace Abduction
                     Event eventAbductRocks = new Event(Content, Event.EventType.PickUpRocks);
                     currentEvents.Add(eventAbductRocks);
 
-                    Event eventAbductMan = new Event(Content, Event.EventType.PickUpAliens);
-                    currentEvents.Add(eventAbductMan);
+                    Event eventPickUpAliens = new Event(Content, Event.EventType.PickUpAliens);
+                    currentEvents.Add(eventPickUpAliens);
 
                     Event eventFlashBomb = new Event(Content, Event.EventType.FlashBomb);
                     currentEvents.Add(eventFlashBomb);
@@ -182,14 +182,14 @@ namespace Abduction
                     Event eventAvoidShots = new Event(Content, Event.EventType.TurboThroughShots);
                     currentEvents.Add(eventAvoidShots);
 
-                    Event eventAvoidMoreShots = new Event(Content, Event.EventType.KillJocks);
-                    currentEvents.Add(eventAvoidMoreShots);
+                    Event eventKillJocks = new Event(Content, Event.EventType.KillJocks);
+                    currentEvents.Add(eventKillJocks);
 
                     Event eventShowRockHigh = new Event(Content, Event.EventType.DropRockHigh);
                     currentEvents.Add(eventShowRockHigh);
 
-                    Event eventTurboAndDive = new Event(Content, Event.EventType.KillMascot);
-                    currentEvents.Add(eventTurboAndDive);
+                    Event eventKillMascot = new Event(Content, Event.EventType.KillMascot);
+                    currentEvents.Add(eventKillMascot);
 
                     eventTutorialComplete = new Event(Content, Event.EventType.Level2Complete);
                     currentEvents.Add(eventTutorialComplete);
@@ -237,8 +237,8 @@ namespace Abduction
                     Event eventDestroyTurrets = new Event(Content, Event.EventType.DestroyTurrents);
                     currentEvents.Add(eventDestroyTurrets);
 
-                    Event eventDestroyOfficers = new Event(Content, Event.EventType.KillSoldiers);
-                    currentEvents.Add(eventDestroyOfficers);
+                    Event eventKillSoldiers = new Event(Content, Event.EventType.KillSoldiers);
+                    currentEvents.Add(eventKillSoldiers);
 
                     Event eventRescueAliens = new Event(Content, Event.EventType.RescueAliens);
                     currentEvents.Add(eventRescueAliens);
@@ -246,8 +246,8 @@ namespace Abduction
                     Event eventDestroyBunker = new Event(Content, Event.EventType.DestroyBunker);
                     currentEvents.Add(eventDestroyBunker);
 
-                    Event eventDestroyTower = new Event(Content, Event.EventType.DestroyTank);
-                    currentEvents.Add(eventDestroyTower);
+                    Event eventDestroyTank = new Event(Content, Event.EventType.DestroyTank);
+                    currentEvents.Add(eventDestroyTank);
 
                     eventTutorialComplete = new Event(Content, Event.EventType.Level4Complete);
                     currentEvents.Add(eventTutorialComplete);

@@ -159,10 +159,10 @@ namespace Abduction
                     {
                         foreach (HighScoreInstance thisScore in this.Items)
                         {
-                            string thisBgmLine = thisScore.Encode();
-                            if ((thisBgmLine != null) && (thisBgmLine != ""))
+                            string thisScoreLine = thisScore.Encode();
+                            if ((thisScoreLine != null) && (thisScoreLine != ""))
                             {
-                                streamWriter.WriteLine(thisBgmLine);
+                                streamWriter.WriteLine(thisScoreLine);
                             }
                         }
 
