@@ -109,17 +109,17 @@ namespace Abduction
                                     Speed = new Vector2(0, currentUFO.TractorBeamSpeed);
                                     Vector2 possiblePosition = Position + (Speed) * elapsedTime;
                                     
-                                    bool availableSpace = false;
+                                    bool blockInTheWay = false;
                                     foreach (Block block in currentLevel.LevelBlocks)
                                     {
                                         if (block.CurrentStatus == Block.BlockStatus.Normal && block.IsCaptured &&
                                             block.BlockRectangle.Intersects(EnemyRectangle))
                                         {
-                                            availableSpace = true;
+                                            blockInTheWay = true;
                                             break;
                                         }
                                     }
-                                    if (!availableSpace)
+                                    if (!blockInTheWay)
                                         Position = possiblePosition;
                                     if (currentEnemyClass == EnemyClass.Soldier)
                                     {
@@ -360,17 +360,17 @@ namespace Abduction
                                             Speed = new Vector2(0, currentUFO.TractorBeamSpeed);
                                             Vector2 possiblePosition = Position + (Speed) * elapsedTime;
 
-                                            bool availableSpace = false;
+                                            bool blockInTheWay = false;
                                             foreach (Block block in currentLevel.LevelBlocks)
                                             {
                                                 if (block.CurrentStatus == Block.BlockStatus.Normal && block.IsCaptured &&
                                                     block.BlockRectangle.Intersects(EnemyRectangle))
                                                 {
-                                                    availableSpace = true;
+                                                    blockInTheWay = true;
                                                     break;
                                                 }
                                             }
-                                            if (!availableSpace)
+                                            if (!blockInTheWay)
                                                 Position = possiblePosition;
 
                                             if ((Position.Y + dimensions.Y) < (currentUFO.Position.Y + 80))
@@ -708,7 +708,7 @@ namespace Abduction
         {
             bool canBulletHit = false;
             onGround = true;
-            bool ufoIsLow;
+            bool ufoInRange;
             
             if (shotCooldown > 0f)
             {
@@ -745,13 +745,13 @@ namespace Abduction
                 CurrentMovementState = MovementState.Protecting;
             }
 
-            ufoIsLow = false;
+            ufoInRange = false;
             if (currentEnemyType != EnemyType.Bunker && currentUFO.Position.Y < (950) && currentUFO.Position.X > Position.X - 800 &&
                 currentUFO.Position.X < Position.X + 800)
             {
-                ufoIsLow = true;
+                ufoInRange = true;
             }
-            if (canBulletHit && ufoIsLow && currentUFO.CurrentStatus != UFO.Status.GameOver)
+            if (canBulletHit && ufoInRange && currentUFO.CurrentStatus != UFO.Status.GameOver)
             {
                 FireShot(currentUFO, soundBank);
             }
