@@ -255,8 +255,8 @@ namespace Abduction
                         Texture2D textureLeft3 = contentManager.Load<Texture2D>(@"Enemies\Cow2WalkingLeft3");
                         Texture2D textureLeft4 = contentManager.Load<Texture2D>(@"Enemies\Cow2WalkingLeft4");
 
-                        Texture2D textureDazed1 = contentManager.Load<Texture2D>(@"Enemies\Cow1WalkingRight2");
-                        Texture2D textureDazed2 = contentManager.Load<Texture2D>(@"Enemies\Cow1WalkingLeft2");
+                        Texture2D textureDazed1 = contentManager.Load<Texture2D>(@"Enemies\Cow2WalkingRight2");
+                        Texture2D textureDazed2 = contentManager.Load<Texture2D>(@"Enemies\Cow2WalkingLeft2");
 
                         this.dazedTextures.Add(textureDazed1);
                         this.dazedTextures.Add(textureDazed2);
@@ -950,7 +950,7 @@ namespace Abduction
                         this.CurrentShots.Add(shot7);
                         this.CurrentShots.Add(shot8);
                         this.CurrentShots.Add(shot9);
-                        this.CurrentShots.Add(shot5);
+                        this.CurrentShots.Add(shot10);
 
                         this.currentEnemyClass = EnemyClass.Soldier;
                         this.Width = textureShootRight.Width;
@@ -1035,7 +1035,7 @@ namespace Abduction
                         this.CurrentShots.Add(shot7);
                         this.CurrentShots.Add(shot8);
                         this.CurrentShots.Add(shot9);
-                        this.CurrentShots.Add(shot5);
+                        this.CurrentShots.Add(shot10);
 
                         this.currentEnemyClass = EnemyClass.Soldier;
                         this.Width = textureShootRight.Width;
@@ -1224,7 +1224,7 @@ namespace Abduction
                         this.CurrentShots.Add(shot7);
                         this.CurrentShots.Add(shot8);
                         this.CurrentShots.Add(shot9);
-                        this.CurrentShots.Add(shot5);
+                        this.CurrentShots.Add(shot10);
 
                         this.currentEnemyClass = EnemyClass.Soldier;
                         this.Width = textureShootRight.Width;
