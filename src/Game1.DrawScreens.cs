@@ -26,7 +26,7 @@ namespace Abduction
             }
             else
             {
-                this.spriteBatch.Draw(this.level2Off, new Rectangle(2273 - (1 * Convert.ToInt32(levelSelectOffset)), 150, this.level3.Width, this.level3.Height), Color.White);
+                this.spriteBatch.Draw(this.level2Off, new Rectangle(2273 - (1 * Convert.ToInt32(levelSelectOffset)), 150, this.level2Off.Width, this.level2Off.Height), Color.White);
             }
 
             if (currentGameObject.HighLevelNumber >= 3)
@@ -120,7 +120,7 @@ namespace Abduction
             if (currentMenu.CurrentMainMenuOption == Menu.MainMenuOption.ScoreAttack)
             {
                 this.spriteBatch.Draw(this.highLight, new Rectangle(480, 260, this.highLight.Width, this.highLight.Height), Color.White);
-                this.spriteBatch.Draw(this.quoteBoxScoreMode, new Rectangle(760, 180, this.quoteBoxScoreMode.Width, this.quoteBoxStoryMode.Height), Color.White);
+                this.spriteBatch.Draw(this.quoteBoxScoreMode, new Rectangle(760, 180, this.quoteBoxScoreMode.Width, this.quoteBoxScoreMode.Height), Color.White);
 
                 GameObject.DrawCentered(menuSpriteFont, "Score Attack", 240 + top, Color.Red, this.spriteBatch);
             }
@@ -193,7 +193,7 @@ namespace Abduction
             if (currentMenu.CurrentMainMenuOption == Menu.MainMenuOption.Exit)
             {
                 this.spriteBatch.Draw(this.highLight, new Rectangle(480, 500, this.highLight.Width, this.highLight.Height), Color.White);
-                this.spriteBatch.Draw(this.quitQuoteBox, new Rectangle(210, 420, this.quoteBoxStoryMode.Width, this.quoteBoxStoryMode.Height), Color.White);
+                this.spriteBatch.Draw(this.quitQuoteBox, new Rectangle(210, 420, this.quitQuoteBox.Width, this.quitQuoteBox.Height), Color.White);
 
                 GameObject.DrawCentered(menuSpriteFont, "Exit", 480 + top, Color.Red, this.spriteBatch);
             }
