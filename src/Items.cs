@@ -174,8 +174,8 @@ namespace Abduction
                     itemParticles.StartExplosion(centerItemTextPosition, Vector2.Zero);
                 }
 
-                //Item is past the left edge
-                if (Position.X < 0)
+                //Item is past the top edge
+                if (Position.Y < 0)
                 {
                     CurrentItemState = ItemState.Destroyed;
                 }
