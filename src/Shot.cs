@@ -294,7 +294,7 @@ namespace Abduction
 
                 for (int i = 0; i < currentLevel.LevelBlocks.Count(); i++)
                 {
-                    if (!PlayerShot && currentLevel.LevelBlocks[i].CurrentStatus == Block.BlockStatus.Normal && currentLevel.LevelBlocks[i].IsCaptured)
+                    if (!PlayerShot && CurrentState == State.Active && currentLevel.LevelBlocks[i].CurrentStatus == Block.BlockStatus.Normal && currentLevel.LevelBlocks[i].IsCaptured)
                     {
                         Rectangle blockRectangle = new Rectangle(Convert.ToInt32(currentLevel.LevelBlocks[i].Position.X),
                             Convert.ToInt32(currentLevel.LevelBlocks[i].Position.Y),

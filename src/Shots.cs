@@ -139,7 +139,7 @@ namespace Abduction
                             soundBank.PlayCue("DeepGunShot");
                             break;
                         case Shot.ShotType.FlashBomb:
-                            soundBank.PlayCue("Fireball");
+                            soundBank.PlayCue("FlashBombDrop");
                             break;
                     }
                     break;
