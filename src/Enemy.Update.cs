@@ -589,7 +589,6 @@ namespace Abduction
                                 shotCooldown = shotCooldownInitialAmount;
                                 fireShot = true;
                             }
-                            UpdateWalkingAnimationTimer(elapsedTime);
                             Position += Speed * CurrentDirection * elapsedTime;
 
                             if ((currentEnemyType == EnemyType.PickupTruck) && (fireShot))

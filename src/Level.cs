@@ -289,6 +289,7 @@ namespace Abduction
                     }
                 }
             }
+            streamReader.Close();
 
             LoadBackground(content);
         }

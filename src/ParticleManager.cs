@@ -378,7 +378,7 @@ namespace Abduction
 
                     particlesSpawned++;
                 }
-                if (particlesSpawned > count)  // break when max has spawned
+                if (particlesSpawned >= count)  // break when max has spawned
                 {
                     break;
                 }
